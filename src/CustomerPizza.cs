@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.AI;
+/// <summary>
+/// Only holds the recipe array. It has no behaviour of its own.
+/// </summary>
+public class CustomerPizza : MonoBehaviour
+{
+   public PizzaRecipie[] _pizzaRecipie;
+}
