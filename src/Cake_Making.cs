@@ -118,7 +118,7 @@ public class Cake_Making : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         Debug.Log("coroutine");
         CakeInPlate[i].SetActive(true);
-        CakeInPlate[i].GetComponent<Draggable>().enabled = true;
+        CakeInPlate[i].GetComponent<DragWork>().enabled = true;
         CakeInPlate[i].GetComponent<CakePlatting>().CakePlated = true;
         // Puts the baking cake back at its start position before hiding it so it can be reused.
         transform.localPosition = position;

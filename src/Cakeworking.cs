@@ -62,7 +62,7 @@ public class Cakeworking : MonoBehaviour
     {
         gameObject.GetComponent<Button>().interactable = true;
         cake.GetComponent<CakePlatting>().CakePlated = false;
-        cake.GetComponent<Draggable>().enabled = false;
+        cake.GetComponent<DragWork>().enabled = false;
         // Clearing the tag number and setting tag "Cake0" returns the cake to its state with no
         // toppings.
         GameManager.Instance.CakeTagNumber = 0;

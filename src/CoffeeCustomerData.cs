@@ -123,7 +123,7 @@ public class CoffeeCustomerData : MonoBehaviour
               return true;
            }
         }
-        else if((LevelManager_Coffee.instance.Coffee == Manager.Coffee_order ) && (LevelManager_Coffee.instance.Coffee == true))
+        if((LevelManager_Coffee.instance.Coffee == Manager.Coffee_order ) && (LevelManager_Coffee.instance.Coffee == true))
         {
             return true;
         }

@@ -323,9 +323,8 @@ public class CoffeeCustomerManage : MonoBehaviour
             {
                 if ((Cake_order[i]==true) && (col.gameObject.transform.CompareTag("Cake" + i)) )
                 {
-                    // The icon slot comes from GameManager's CakeTagNumber, not from the loop
-                    // index i.
-                    int val = GameManager.Instance.CakeTagNumber + 5;
+                    // Cake i uses icon slot i + 5, which matches the layout in GetcustomerOrder.
+                    int val = i + 5;
                     counter = counter + 1;
                      if (GameManager.Instance.CurrentLevel == 1)
                     {

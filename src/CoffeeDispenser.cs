@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SyriLio.GSaveFile;
 
 /// <summary>
 /// Shop screen for coffee machines. It loads saved state, wires a buy button for each locked

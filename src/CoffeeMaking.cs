@@ -64,11 +64,11 @@ public class CoffeeMaking : MonoBehaviour
         // whether the glass can be dragged.
         if(waiting==true)
         {
-            this.gameObject.GetComponent<Draggable>().enabled = true;
+            this.gameObject.GetComponent<DragWork>().enabled = true;
         }
         else
         {
-            this.gameObject.GetComponent<Draggable>().enabled = false;
+            this.gameObject.GetComponent<DragWork>().enabled = false;
         }
     }
 

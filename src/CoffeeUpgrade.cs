@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SyriLio.GSaveFile;
 
 /// <summary>
 /// Shop screen for café upgrades. It mirrors the coffee machine shop but buys through buyGlass.

@@ -87,7 +87,7 @@ public class CoinsUpdatelevel : MonoBehaviour
 		LevelCoins.text = newVal.ToString();
 		// Blocks a second click while the next video is checked.
 		DoubleCoinsRewardedVideoButton.GetComponent<Button>().interactable = false;
-		CheckRewardedVideo();
+		StartCoroutine(CheckRewardedVideo());
 	}
 
     IEnumerator CheckRewardedVideo()

@@ -74,12 +74,12 @@ public class CoinsUpdatelevel1 : MonoBehaviour
     void RewardedVideoCompleted()
     {
         DoubleCoins();
-        // Reads TargetCoins as it stands, with no multiplication, for the label below.
-        int newVal = GameObject.Find("GSF_GameController").GetComponent<GSF_GameController>().Levels[GameManager.Instance.CurrentLevel - 1].LevelObject.GetComponent<LevelManagerPizza>().TargetCoins;
+        // Shows twice the target, to match the doubled reward.
+        int newVal = GameObject.Find("GSF_GameController").GetComponent<GSF_GameController>().Levels[GameManager.Instance.CurrentLevel - 1].LevelObject.GetComponent<LevelManagerPizza>().TargetCoins*2;
 		LevelCoins.text = newVal.ToString();
 		// Disables the button until the availability check below runs.
 		DoubleCoinsRewardedVideoButton.GetComponent<Button>().interactable = false;
-		CheckRewardedVideo();
+		StartCoroutine(CheckRewardedVideo());
 	}
 
     IEnumerator CheckRewardedVideo()

@@ -76,12 +76,12 @@ public class CoinsUpdatelevel2 : MonoBehaviour
     void RewardedVideoCompleted()
     {
         DoubleCoins();
-        // Reads the plain target value for the label.
-        int newVal =GameObject.Find("GSF_GameController").GetComponent<GSF_GameController>().Levels[GameManager.Instance.CurrentLevel - 1].LevelObject.GetComponent<LevelManager_Coffee>().TargetCoins;
+        // Shows twice the target, to match the doubled reward.
+        int newVal =GameObject.Find("GSF_GameController").GetComponent<GSF_GameController>().Levels[GameManager.Instance.CurrentLevel - 1].LevelObject.GetComponent<LevelManager_Coffee>().TargetCoins*2;
 		LevelCoins.text = newVal.ToString();
 		// Turned off here and turned back on only by the delayed availability check.
 		DoubleCoinsRewardedVideoButton.GetComponent<Button>().interactable = false;
-		CheckRewardedVideo();
+		StartCoroutine(CheckRewardedVideo());
 	}
 
     IEnumerator CheckRewardedVideo()

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SyriLio.GSaveFile;
 
 /// <summary>
 /// Shop screen for cake trays. Same load, wire and buy flow as the other shops, without tab

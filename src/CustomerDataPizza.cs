@@ -450,9 +450,7 @@ public class CustomerDataPizza : MonoBehaviour
                         }
                         for (int j = 0; j < LevelManagerPizza.instance.sandwich_order.Length; j++)
                         {
-                            // This line reads LevelManager.instance, not
-                            // LevelManagerPizza.instance. The two are different objects.
-                            if (LevelManagerPizza.instance.sandwich_order[j] == Manager.sandwich_order[j] && LevelManager.instance.sandwich_order[j] == true)
+                            if (LevelManagerPizza.instance.sandwich_order[j] == Manager.sandwich_order[j] && LevelManagerPizza.instance.sandwich_order[j] == true)
                             {
                                 return true;
                             }
@@ -544,7 +542,7 @@ public class CustomerDataPizza : MonoBehaviour
 
                             return true;
                         }
-                        else if (LevelManagerPizza.instance.Fries == Manager.fries_order && LevelManager.instance.Fries == true)
+                        else if (LevelManagerPizza.instance.Fries == Manager.fries_order && LevelManagerPizza.instance.Fries == true)
                         {
 
                             return true;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.AI;
 /// <summary>
 /// Only holds the recipe array. It has no behaviour of its own.
 /// </summary>

@@ -209,14 +209,14 @@ public class DemoButton : MonoBehaviour
         // dragging back on, each time this is called.
         if (GameManager.Instance.CurrentLevel == 1)
         {
-            chip_2.GetComponent<Draggable>().enabled = false;
-            chip_3.GetComponent<Draggable>().enabled = false;
+            chip_2.GetComponent<DragWork>().enabled = false;
+            chip_3.GetComponent<DragWork>().enabled = false;
 
         }
         else
         {
-            chip_2.GetComponent<Draggable>().enabled = true;
-            chip_3.GetComponent<Draggable>().enabled = true;
+            chip_2.GetComponent<DragWork>().enabled = true;
+            chip_3.GetComponent<DragWork>().enabled = true;
         }
 
         for (int i = 0; i < value1; i++)

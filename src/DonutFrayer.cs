@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SyriLio.GSaveFile;
 
 /// <summary>
 /// Shop screen for donut fryers, with the same purchase rules as the coffee machine shop.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SyriLio.GSaveFile;
 
 /// <summary>
 /// Shop screen for donut plates, with no tab sprites. Buying follows the same coin and gem rules.

@@ -146,7 +146,7 @@ public class Donut_making : MonoBehaviour {
 	{
 		yield return new WaitForSeconds (0.29f);
 		NewDonut[i].SetActive(true);
-		NewDonut [i].GetComponent<Draggable> ().enabled = true;
+		NewDonut [i].GetComponent<DragWork> ().enabled = true;
 		NewDonut[i].GetComponent<Donut_working>().DonutPlated = true;
 		StartCoroutine("delay",1);
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Advertisements;
 
 [System.Serializable]
 public class PlayerSpawn
@@ -69,4 +68,9 @@ public class GameOver
     public Sprite Icon;
     [Multiline]
     public string Reason;
+}
+[System.Serializable]
+public class Level_Data
+{
+    public GameObject LevelObject;
 }

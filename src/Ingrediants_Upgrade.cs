@@ -191,23 +191,23 @@ public class Ingrediants_Upgrade : MonoBehaviour {
     /// <summary>
     /// The checks run from pairs to the full set and each match overwrites the last, so the widest
     /// matching set wins; keep that order when adding cases. Example: salad, tomato and cheese
-    /// first match 5, 6 and 7, then end on 10.
+    /// first match 4, 6 and 7, then end on 10.
     /// </summary>
     public void combination(GameObject col)
     {
-        // Salad with onion is tag 4, while LevelManager unlocks salad with tomato as order 4; the
-        // numbers here and in burger_order must agree for orders to match.
+        // The numbers here and in the LevelManagers' burger_order agree: salad with tomato is 4 and
+        // salad with onion is 5.
         if (col.GetComponent<burger_platting>().salad_added && col.GetComponent<burger_platting>().onion_added)
         {
             col.GetComponent<Image>().sprite = SaladAndOnionBurger;
-            GameManager.Instance.BurgerTagNumber = 4;
-            col.tag = "Burger4";
+            GameManager.Instance.BurgerTagNumber = 5;
+            col.tag = "Burger5";
         }
         if (col.GetComponent<burger_platting>().tomato_added && col.GetComponent<burger_platting>().salad_added)
         {
             col.GetComponent<Image>().sprite = SaladAndTomatoBurger;
-            GameManager.Instance.BurgerTagNumber = 5;
-            col.tag = "Burger5";
+            GameManager.Instance.BurgerTagNumber = 4;
+            col.tag = "Burger4";
         }
         if (col.GetComponent<burger_platting>().tomato_added && col.GetComponent<burger_platting>().cheese_added)
         {

@@ -16,6 +16,7 @@ public class LevelActiveSelf : MonoBehaviour
         if (GameManager.Instance.burger_lvl == 1)
         {
             Items[0].SetActive(true);
+            StartCoroutine(wait());
         }
       
         // Below 2, the buttons stay in their scene state until the sequence below ends.

@@ -75,9 +75,9 @@ public class LevelManager : MonoBehaviour {
             SaveData.Instance.grillStoves[0].grillTypes[2].grills[0].Level_Index = GameManager.Instance.CurrentLevel;
             DemoButton.instance.ChickenGrillvalue = DemoButton.instance.UnlockedGrillValues(0, 2, ChickenlockSprite);
         }
-        // Coins at the start of levels 16 to 18 are kept so levelCheck can count only what this
-        // level earned. Level 19 is checked for coins but does not set this.
-        if(GameManager.Instance.CurrentLevel >= 16 && GameManager.Instance.CurrentLevel <= 18)
+        // Coins at the start of levels 16 to 19 are kept so levelCheck can count only what this
+        // level earned.
+        if(GameManager.Instance.CurrentLevel >= 16 && GameManager.Instance.CurrentLevel <= 19)
         {
             LevelCoins = SaveData.Instance.Coins;
         }
@@ -312,7 +312,6 @@ public class LevelManager : MonoBehaviour {
                 // A failed coin level offers the add-customer button; with CustomerAdded set,
                 // Start reloads with three customers.
                 AddCustomerBtn.SetActive(true);
-                GameManager.Instance.PrevCoins = value;
                 GameManager.Instance.PrevCoins = GameManager.Instance.PrevCoins + value;
             }
         }

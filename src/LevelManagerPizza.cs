@@ -169,7 +169,7 @@ public class LevelManagerPizza : MonoBehaviour
             if (SaveData.Instance.juice[i].Unlocked)
             {
                 GameObject.FindGameObjectWithTag("juicer").GetComponent<Image>().sprite = SaveData.Instance.juice[i].JuicerImage;
-                juicer_work.instance.JuiceTimer = SaveData.Instance.juice[i].efficiencyTime;
+                juicer_workPizza.instance.JuiceTimer = SaveData.Instance.juice[i].efficiencyTime;
 
             }
         }

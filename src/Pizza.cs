@@ -77,7 +77,7 @@ public class Pizza : MonoBehaviour {
             {
                 col.gameObject.transform.parent = gameObject.transform.Find("item");
                 col.gameObject.GetComponent<Image>().sprite = items[0];
-                col.gameObject.GetComponent<Draggable>().enabled = false;
+                col.gameObject.GetComponent<DragWork>().enabled = false;
                 col.gameObject.GetComponent<Image>().SetNativeSize();
                 col.gameObject.transform.localScale = new Vector3(0.89845f, 0.89845f, 1.123f);
                 col.gameObject.transform.localPosition = new Vector3(3.6999f, 2.5f, 1.0000f);
@@ -100,7 +100,7 @@ public class Pizza : MonoBehaviour {
 
                 col.gameObject.transform.parent = gameObject.transform.Find("item");
                 col.gameObject.GetComponent<Image>().sprite = items[1];
-                col.gameObject.GetComponent<Draggable>().enabled = false;
+                col.gameObject.GetComponent<DragWork>().enabled = false;
                 col.gameObject.GetComponent<Image>().SetNativeSize();
                 col.gameObject.transform.localScale = new Vector3(0.89845f, 0.89845f, 1.123f);
                 col.gameObject.transform.localPosition = new Vector3(3.699f, 4.80f, 1.000f);
@@ -119,7 +119,7 @@ public class Pizza : MonoBehaviour {
             {
                 col.gameObject.transform.parent = gameObject.transform.Find("item");
                 col.gameObject.GetComponent<Image>().sprite = items[2];
-                col.gameObject.GetComponent<Draggable>().enabled = false;
+                col.gameObject.GetComponent<DragWork>().enabled = false;
                 col.gameObject.GetComponent<Image>().SetNativeSize();
                 col.gameObject.transform.localScale = new Vector3(0.89845f, 0.89845f, 1.123f);
                 col.gameObject.transform.localPosition = new Vector3(3.6999f, -0.2000f, 1.0000f);
@@ -141,7 +141,7 @@ public class Pizza : MonoBehaviour {
             {
                 col.gameObject.transform.parent = gameObject.transform.Find("item");
                 col.gameObject.GetComponent<Image>().sprite = items[3];
-                col.gameObject.GetComponent<Draggable>().enabled = false;
+                col.gameObject.GetComponent<DragWork>().enabled = false;
                 col.gameObject.GetComponent<Image>().SetNativeSize();
                 col.gameObject.transform.localScale = new Vector3(1.0f, 1.0f, 1.00f);
                 col.gameObject.transform.localPosition = new Vector3(-5.0f, -5.0f, 1.000f);
@@ -188,7 +188,7 @@ public class Pizza : MonoBehaviour {
             {
                 col.gameObject.transform.parent = gameObject.transform.Find("item");
                 col.gameObject.GetComponent<Image>().sprite = items[4];
-                col.gameObject.GetComponent<Draggable>().enabled = false;
+                col.gameObject.GetComponent<DragWork>().enabled = false;
                 col.gameObject.GetComponent<Image>().SetNativeSize();
                 col.gameObject.transform.localScale = new Vector3(0.89845f, 0.89845f, 1.123f);
                 col.gameObject.transform.localPosition = new Vector3(3.699f, 5.2999f, 1.000f);
@@ -209,7 +209,7 @@ public class Pizza : MonoBehaviour {
             {
                 col.gameObject.transform.parent = gameObject.transform.Find("item");
                 col.gameObject.GetComponent<Image>().sprite = items[5];
-                col.gameObject.GetComponent<Draggable>().enabled = false;
+                col.gameObject.GetComponent<DragWork>().enabled = false;
                 col.gameObject.GetComponent<Image>().SetNativeSize();
                 col.gameObject.transform.localScale = new Vector3(0.89845f, 0.89845f, 1.123f);
                 col.gameObject.transform.localPosition = new Vector3(-7, -5, 1);

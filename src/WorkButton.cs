@@ -132,7 +132,7 @@ public class WorkButton : MonoBehaviour
     /// </summary>
     public void DonutReset(GameObject donut){
         GameManager.Instance.DonutTagNumber = 0;
-        donut.GetComponent<Draggable>().enabled = false;
+        donut.GetComponent<DragWork>().enabled = false;
         donut.tag = "Donut0";
         donut.GetComponent<Image>().sprite = cooked_food[0];
         donut.GetComponent<Donut_working>().DonutPlated = false;
@@ -196,13 +196,13 @@ public class WorkButton : MonoBehaviour
         Sounds_Coffeeshop.instance.blender.GetComponent<AudioSource>().Stop();
         ShakeMachine.transform.localRotation = Quaternion.Euler(0, 0, 0);
         stove1[i].transform.localPosition = stove1[i].GetComponent<ShakeMaking>().ShakePositions.localPosition;
-        stove1[i].GetComponent<Draggable>().enabled = true;
+        stove1[i].GetComponent<DragWork>().enabled = true;
     }
     /// <summary>
     /// Clearing ShakePlated makes this slot free again for ShakeAppearence.
     /// </summary>
     public void ShakeReset(GameObject Shake, Vector3 Previous){
-        Shake.GetComponent<Draggable>().enabled = false;
+        Shake.GetComponent<DragWork>().enabled = false;
         Shake.GetComponent<ShakeMaking>().ShakePlated = false;
         Shake.transform.localPosition = Previous;
         Shake.SetActive(false);

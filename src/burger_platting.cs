@@ -69,7 +69,7 @@ public class burger_platting : MonoBehaviour {
             col.transform.localPosition = new Vector3(418, 274, 0);
         }
         col.GetComponent<Image>().sprite = emptyburger;
-        col.GetComponent<Draggable>().enabled = false;
+        col.GetComponent<DragWork>().enabled = false;
         col.tag = "Burger0";
 
         // Each reset lowers the kabab, plate and bun counters by one, so it must run once per

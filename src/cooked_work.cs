@@ -119,7 +119,7 @@ public class cooked_work : MonoBehaviour
                 cookedchicken = true;
                 gameObject.GetComponent<Button>().enabled = true;
                 iTween.ScaleTo(gameObject, iTween.Hash("x", 1.3f, "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
-                gameObject.GetComponent<Draggable>().enabled = true;
+                gameObject.GetComponent<DragWork>().enabled = true;
                 gameObject.transform.GetChild(1).gameObject.SetActive(false);
             }
         }
@@ -134,7 +134,7 @@ public class cooked_work : MonoBehaviour
                 // Chicken shrinks back to scale 1 where the others go to 1.45 or 1.4, and it also
                 // loses dragging, which only chicken turns on when cooked.
                 iTween.ScaleTo(gameObject, iTween.Hash("x", 1f, "easetype", iTween.EaseType.linear));
-                gameObject.GetComponent<Draggable>().enabled = false;
+                gameObject.GetComponent<DragWork>().enabled = false;
                 gameObject.GetComponent<Image>().sprite = DemoButton.instance.burnt_food[2];
                 StartCoroutine("burnt", 3);
             }
@@ -171,7 +171,7 @@ public class cooked_work : MonoBehaviour
                     // without a compile error.
                     StartCoroutine("wait",i);
                     GameManager.Instance.SandwichTagNumber = 0;
-                    sandwich_making.instance.sandwiches[i].GetComponent<Draggable>().enabled = true;
+                    sandwich_making.instance.sandwiches[i].GetComponent<DragWork>().enabled = true;
                     StartCoroutine("delay", 1);
                     break;
                 }
@@ -198,7 +198,7 @@ public class cooked_work : MonoBehaviour
                     StartCoroutine("wait_kabab", i);
                     GameManager.Instance.BurgerTagNumber = 0;
                     GameManager.Instance.count_kababInPlate += 1;
-                    burger_making.instance.burgers[i].GetComponent<Draggable>().enabled = true;
+                    burger_making.instance.burgers[i].GetComponent<DragWork>().enabled = true;
                     StartCoroutine("delay", 2);
                     break;
                 }
@@ -328,7 +328,7 @@ public class cooked_work : MonoBehaviour
     /// </summary>
     public void ResetChicken(GameObject col)
     {
-        col.GetComponent<Draggable>().enabled = false;
+        col.GetComponent<DragWork>().enabled = false;
         col.GetComponent<Button>().enabled = false;
         col.GetComponent<cooked_work>().ChickenTray = false;
         col.GetComponent<cooked_work>().chicken = false;

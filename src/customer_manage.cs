@@ -280,7 +280,7 @@ public class customer_manage : MonoBehaviour
                 BurgerTypes(col.gameObject);
                 burger_platting.instance.reset(col.gameObject);
                 Coins_Managment.instance.CoinsOnPurchasing(col.gameObject, MoodKey, GameManager.Instance.BurgerTagNumber);
-                burger_order[GameManager.Instance.BurgerTagNumber] = false;
+                burger_order[ord - 6] = false;
                 bool counted = OrderCountCheck(counter, this.gameObject, ord);
                 if (counted == true)
                     counter = 0;
@@ -315,7 +315,7 @@ public class customer_manage : MonoBehaviour
                         col.GetComponent<cooked_work>().t6.SetActive(false);
                         col.GetComponent<cooked_work>().t7.SetActive(true);
                         col.GetComponent<cooked_work>().chips_burger = false;
-                        col.GetComponent<cooked_work>().coke_drag.GetComponent<Draggable>().enabled = true;
+                        col.GetComponent<cooked_work>().coke_drag.GetComponent<DragWork>().enabled = true;
                     }
 
                     col.gameObject.GetComponent<Image>().enabled = false;
@@ -369,7 +369,7 @@ public class customer_manage : MonoBehaviour
                     sandwich_platting.instance.reset(col.gameObject);
                     Coins_Managment.instance.CoinsOnPurchasing(col.gameObject, MoodKey, GameManager.Instance.SandwichTagNumber);
                     var value = OrderCountCheck(counter, this.gameObject, ord);
-                    sandwich_order[GameManager.Instance.SandwichTagNumber] = false;
+                    sandwich_order[ord - 3] = false;
                     if (value == true)
                         counter = 0;
                 }

@@ -67,11 +67,11 @@ public class juice_making : MonoBehaviour
         // one frame.
         if (waiting == true)
         {
-            this.gameObject.GetComponent<Draggable>().enabled = true;
+            this.gameObject.GetComponent<DragWork>().enabled = true;
         }
         else
         {
-            this.gameObject.GetComponent<Draggable>().enabled = false;
+            this.gameObject.GetComponent<DragWork>().enabled = false;
         }
     }
 

@@ -60,11 +60,11 @@ public class juice_makingPizza : MonoBehaviour {
         // while a filled glass waits to be served.
         if (waiting)
         {
-            this.gameObject.GetComponent<Draggable>().enabled = true;
+            this.gameObject.GetComponent<DragWork>().enabled = true;
         }
         else
         {
-            this.gameObject.GetComponent<Draggable>().enabled = false;
+            this.gameObject.GetComponent<DragWork>().enabled = false;
         }
     }
     public void addDrag()

@@ -54,11 +54,11 @@ public class juice_makingPizza_1 : MonoBehaviour
         // Dragging is allowed only while the filled glass is waiting for a customer.
         if (waiting)
         {
-            this.gameObject.GetComponent<Draggable>().enabled = true;
+            this.gameObject.GetComponent<DragWork>().enabled = true;
         }
         else
         {
-            this.gameObject.GetComponent<Draggable>().enabled = false;
+            this.gameObject.GetComponent<DragWork>().enabled = false;
         }
     }
     public void addDrag()

@@ -8,7 +8,7 @@ using Random = UnityEngine.Random;
 /// </summary>
 public class pizzaWork : MonoBehaviour
 {
-    bool pizza_gp;
+    bool pizza_gp = true;
     public GameObject[] PizzaDough;
     public Sprite cooked_food;
     public Sprite burnt_food;
@@ -50,7 +50,6 @@ public class pizzaWork : MonoBehaviour
 
         }
 
-        // pizza_gp is never set in this class, so it is false here.
         if (GameManager.Instance.CurrentLevel == 1 && pizza_gp)
         {
             t1.SetActive(true);

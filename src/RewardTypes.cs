@@ -1,0 +1,8 @@
+/// <summary>
+/// What a Reward_Info pays out.
+/// </summary>
+public enum RewardTypes
+{
+    coins,
+    gems
+}

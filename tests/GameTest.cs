@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test gets a clean engine and its own save folder. Scenes are built as the engine loads them:
+/// objects under an inactive root, fields set, then the root is switched on. A test fails if a
+/// script threw on the way.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected readonly string Folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+
+    protected GameTest()
+    {
+        Environment.SetEnvironmentVariable(Application.DataPathVariable, Folder);
+        EngineHost.Reset();
+        UnityEngine.Random.InitState(7);
+    }
+
+    public virtual void Dispose()
+    {
+        Exception[] errors = EngineHost.Errors.ToArray();
+        EngineHost.Reset();
+        if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+        Assert.Empty(errors);
+    }
+
+    /// <summary>The first scene's GameManager, which loads the save.</summary>
+    protected static GameManager StartGame(int level = 1)
+    {
+        var gm = new GameObject("GameManager").AddComponent<GameManager>();
+        gm.CurrentLevel = level;
+        return gm;
+    }
+
+    protected static GameObject Obj(string name, GameObject parent = null, bool active = true)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.parent = parent.transform;
+        go.SetActive(active);
+        return go;
+    }
+
+    protected static T Add<T>(string name, GameObject parent = null) where T : Component => Obj(name, parent).AddComponent<T>();
+
+    protected static Image Img(string name, GameObject parent = null, bool active = true) => Obj(name, parent, active).AddComponent<Image>();
+
+    protected static GameObject[] Objs(string name, int count, GameObject parent = null, bool active = true)
+    {
+        var objects = new GameObject[count];
+        for (int i = 0; i < count; i++) objects[i] = Obj(name + i, parent, active);
+        return objects;
+    }
+
+    protected static GameObject Root()
+    {
+        var root = new GameObject("Scene");
+        root.SetActive(false);
+        return root;
+    }
+
+    protected static Sounds MakeSounds(GameObject parent)
+    {
+        var s = Add<Sounds>("Sounds", parent);
+        s.CookSound = Obj("CookSound", parent);
+        s.Button = Sound("Button", parent);
+        s.OrderDeliver = Sound("OrderDeliver", parent);
+        s.Drag = Sound("Drag", parent);
+        s.CharacterAppear = Sound("CharacterAppear", parent);
+        s.Angry = Sound("Angry", parent);
+        s.CoinsSounds = Sound("CoinsSounds", parent);
+        return s;
+    }
+
+    protected static Sounds_Coffeeshop MakeCoffeeSounds(GameObject parent)
+    {
+        var s = Add<Sounds_Coffeeshop>("Sounds_Coffeeshop", parent);
+        s.CookSound = Obj("CookSound", parent);
+        s.OrderDeliver = Sound("OrderDeliver", parent);
+        s.CoinsSounds = Sound("CoinsSounds", parent);
+        s.blender = Sound("blender", parent);
+        s.ovenSound = Sound("ovenSound", parent);
+        s.DonutCook = Sound("DonutCook", parent);
+        return s;
+    }
+
+    static GameObject Sound(string name, GameObject parent)
+    {
+        GameObject go = Obj(name, parent);
+        go.AddComponent<AudioSource>();
+        return go;
+    }
+
+    /// <summary>A box that triggers on contact, at a place.</summary>
+    protected static BoxCollider Box(GameObject go, float x, float y, float size = 10)
+    {
+        go.transform.position = new Vector3(x, y, 0);
+        BoxCollider box = go.AddComponent<BoxCollider>();
+        box.size = new Vector3(size, size, 1);
+        return box;
+    }
+
+    /// <summary>A button with a listener wired as the scene's inspector would.</summary>
+    protected static Button Btn(string name, GameObject parent, UnityEngine.Events.UnityAction onClick = null)
+    {
+        Button b = Add<Button>(name, parent);
+        if (onClick != null) b.onClick.AddListener(onClick);
+        return b;
+    }
+
+    /// <summary>The store's shared popup: a panel whose first child holds the Buy button.</summary>
+    protected static GameObject Popup(string name, GameObject parent)
+    {
+        GameObject popup = Obj(name, parent, false);
+        GameObject panel = Obj("Panel", popup);
+        Btn("Buy", panel);
+        return popup;
+    }
+
+    protected static Button BuyButton(GameObject popup) => popup.transform.GetChild(0).Find("Buy").GetComponent<Button>();
+
+    protected static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) EngineHost.Frame();
+    }
+}
