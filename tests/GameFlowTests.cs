@@ -10,23 +10,6 @@ using Xunit;
 
 public class GameFlowTests : GameTest
 {
-    /// <summary>The level scene's controller with its panels and levels.</summary>
-    GSF_GameController Controller(GameObject root, params GameObject[] levels)
-    {
-        var c = Add<GSF_GameController>("GSF_GameController", root);
-        c.Levels = levels.Select(l => new Level_Data { LevelObject = l }).ToArray();
-        c.LevelCompletePanel = Obj("LevelComplete", root, false);
-        c.LevelFailedPanel = Obj("LevelFailed", root, false);
-        c.FailIcon = Img("FailIcon", c.LevelFailedPanel);
-        c.FailReason = Add<Text>("FailReason", c.LevelFailedPanel);
-        c.GameOverInfo = new[]
-        {
-            new GameOver { Icon = new Sprite("unhappy"), Reason = "A customer left" },
-            new GameOver { Icon = new Sprite("burnt"), Reason = "Food was wasted" }
-        };
-        return c;
-    }
-
     [Fact]
     public void FirstStartOnAnEmptyFolderGivesANewRecord()
     {

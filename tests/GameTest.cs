@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -62,6 +63,30 @@ public abstract class GameTest : IDisposable
         var root = new GameObject("Scene");
         root.SetActive(false);
         return root;
+    }
+
+    /// <summary>The level scene's controller with its panels and levels.</summary>
+    protected static GSF_GameController Controller(GameObject root, params GameObject[] levels)
+    {
+        var c = Add<GSF_GameController>("GSF_GameController", root);
+        c.Levels = levels.Select(l => new Level_Data { LevelObject = l }).ToArray();
+        c.LevelCompletePanel = Obj("LevelComplete", root, false);
+        c.LevelFailedPanel = Obj("LevelFailed", root, false);
+        c.FailIcon = Img("FailIcon", c.LevelFailedPanel);
+        c.FailReason = Add<Text>("FailReason", c.LevelFailedPanel);
+        c.GameOverInfo = new[]
+        {
+            new GameOver { Icon = new Sprite("unhappy"), Reason = "A customer left" },
+            new GameOver { Icon = new Sprite("burnt"), Reason = "Food was wasted" }
+        };
+        return c;
+    }
+
+    /// <summary>The controller with the given object as the current level's, the earlier levels empty.</summary>
+    protected static GSF_GameController LevelController(GameObject root, GameObject level)
+    {
+        int current = GameManager.Instance.CurrentLevel;
+        return Controller(root, Enumerable.Range(1, current).Select(i => i == current ? level : Obj("Level" + i, root, false)).ToArray());
     }
 
     protected static Sounds MakeSounds(GameObject parent)

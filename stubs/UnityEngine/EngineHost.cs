@@ -162,18 +162,15 @@ namespace UnityEngine
                 if (child.gameObject.activeSelf) ActivationChanged(child.gameObject, nowActive);
         }
 
+        /// <summary>Start, before a behaviour's first Update, in the order the objects were made.</summary>
         static void RunStarts()
         {
-            for (bool again = true; again;)
+            while (true)
             {
-                again = false;
-                foreach (MonoBehaviour b in Behaviours())
-                {
-                    if (b.started || !b.awoken || !b.isActiveAndEnabled || Object.IsNull(b)) continue;
-                    b.started = true;
-                    again = true;
-                    Send(b, "Start");
-                }
+                MonoBehaviour next = Behaviours().FirstOrDefault(b => !b.started && b.awoken && b.isActiveAndEnabled && !Object.IsNull(b));
+                if (next == null) return;
+                next.started = true;
+                Send(next, "Start");
             }
         }
 
