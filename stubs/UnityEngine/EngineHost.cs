@@ -25,7 +25,6 @@ namespace UnityEngine
         public static void Frame(float seconds = FrameTime)
         {
             Time.frameCount++;
-            Time.unscaledDeltaTime = seconds;
             Time.realtimeSinceStartup += seconds;
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
@@ -92,7 +91,7 @@ namespace UnityEngine
             touching.Clear();
             Errors.Clear();
             Time.timeScale = 1;
-            Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0;
+            Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0;
             Time.frameCount = 0;
             SceneManagement.SceneManager.activeScene = "";
             PlayerPrefs.values = null;

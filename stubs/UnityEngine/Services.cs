@@ -12,7 +12,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
         public static void LogException(Exception exception) => Console.Error.WriteLine(exception);
     }
@@ -22,7 +21,7 @@ namespace UnityEngine
         /// <summary>The environment variable that moves persistentDataPath.</summary>
         public const string DataPathVariable = "PERSISTENT_DATA_PATH";
 
-        public static string productName { get; set; } = "Kitchen";
+        public static string productName { get; } = "Kitchen";
 
         public static string persistentDataPath
         {
@@ -111,7 +110,6 @@ namespace UnityEngine
     /// <summary>Keeps whether it is playing.</summary>
     public class AudioSource : Behaviour
     {
-        public AudioClip clip { get; set; }
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
@@ -119,9 +117,7 @@ namespace UnityEngine
 
     public sealed class CanvasGroup : Behaviour
     {
-        public float alpha { get; set; } = 1;
         public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
     }
 }
 
