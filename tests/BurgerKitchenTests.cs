@@ -86,21 +86,10 @@ public class BurgerKitchenTests : GameTest
     /// <summary>A customer at its start spot whose order is the icons given (0 chicken, 1 fries, 2 coke, 3-5 sandwiches, 6-19 burgers).</summary>
     customer_manage Customer(string name, float x, int type, params int[] icons)
     {
-        GameObject go = Obj(name, customers);
-        go.tag = "customer1";
-        Img("Face", go);
-        var c = go.AddComponent<customer_manage>();
-        c.customerTag_number = 1;
+        var c = Customer<customer_manage>(customers, name, x, 1, 20, icons);
         c.CustomerOrderType = type;
-        c.order = Enumerable.Range(0, 20).Select(i => Img("Order" + i, go, icons.Contains(i)).gameObject).ToArray();
         c.sandwich_order = new bool[3];
         c.burger_order = new bool[15];
-        c.moods = Enumerable.Range(0, 6).Select(i => new Sprite("mood" + i)).ToArray();
-        c.moodtimer = Img("Mood", go);
-        c.coins = Obj("CoinPop", go, false);
-        c.OutPosition = Obj(name + "Out", customers).transform;
-        c.OutPosition.position = new Vector3(x, -500, 0);
-        Box(go, x, -200);
         return c;
     }
 

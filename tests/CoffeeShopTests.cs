@@ -69,21 +69,10 @@ public class CoffeeShopTests : GameTest
     /// <summary>A customer at its start spot whose order is the icons given (0 shake, 1 coffee, 2-4 donuts, 5-7 cakes).</summary>
     CoffeeCustomerManage Customer(string name, float x, int type, params int[] icons)
     {
-        GameObject go = Obj(name, customers);
-        go.tag = "customer3";
-        Img("Face", go);
-        var c = go.AddComponent<CoffeeCustomerManage>();
-        c.customerTag_number = 3;
+        var c = Customer<CoffeeCustomerManage>(customers, name, x, 3, 8, icons);
         c.CustomerOrderType = type;
-        c.order = Enumerable.Range(0, 8).Select(i => Img("Order" + i, go, icons.Contains(i)).gameObject).ToArray();
         c.Donut_order = new bool[3];
         c.Cake_order = new bool[3];
-        c.moods = Enumerable.Range(0, 6).Select(i => new Sprite("mood" + i)).ToArray();
-        c.moodtimer = Img("Mood", go);
-        c.coins = Obj("CoinPop", go, false);
-        c.OutPosition = Obj(name + "Out", customers).transform;
-        c.OutPosition.position = new Vector3(x, -500, 0);
-        Box(go, x, -200);
         return c;
     }
 

@@ -89,6 +89,30 @@ public abstract class GameTest : IDisposable
         return Controller(root, Enumerable.Range(1, current).Select(i => i == current ? level : Obj("Level" + i, root, false)).ToArray());
     }
 
+    protected static void Set(object target, string field, object value) => target.GetType().GetField(field)?.SetValue(target, value);
+
+    /// <summary>
+    /// A customer of any kitchen at its start spot: its face (child 0), order icons (those given
+    /// shown), mood bar, coin pop and way out, as its manager's fields hold them.
+    /// </summary>
+    protected static T Customer<T>(GameObject parent, string name, float x, int tagNumber, int icons, int[] shown) where T : Component
+    {
+        GameObject go = Obj(name, parent);
+        go.tag = "customer" + tagNumber;
+        Img("Face", go);
+        T c = go.AddComponent<T>();
+        Set(c, "customerTag_number", tagNumber);
+        Set(c, "order", Enumerable.Range(0, icons).Select(i => Img("Order" + i, go, shown.Contains(i)).gameObject).ToArray());
+        Set(c, "moods", Enumerable.Range(0, 6).Select(i => new Sprite("mood" + i)).ToArray());
+        Set(c, "moodtimer", Img("Mood", go));
+        Set(c, "coins", Obj("CoinPop", go, false));
+        Transform way = Obj(name + "Out", parent).transform;
+        way.position = new Vector3(x, -500, 0);
+        Set(c, "OutPosition", way);
+        Box(go, x, -200);
+        return c;
+    }
+
     protected static Sounds MakeSounds(GameObject parent)
     {
         var s = Add<Sounds>("Sounds", parent);

@@ -54,22 +54,11 @@ public class PizzaShopTests : GameTest
     /// <summary>A customer at its start spot: order icons (0 chicken, 1 fries, 2 coke, 3-5 pizzas) and a recipe bubble.</summary>
     customer_managerPizza Customer(string name, float x, int type, Topping[] recipe, params int[] icons)
     {
-        GameObject go = Obj(name, customers);
-        go.tag = "customer2";
-        Img("Face", go);
-        var c = go.AddComponent<customer_managerPizza>();
-        c.customerTag_number = 2;
+        var c = Customer<customer_managerPizza>(customers, name, x, 2, 20, icons);
         c.CustomerOrderType = type;
-        c.order = Enumerable.Range(0, 20).Select(i => Img("Order" + i, go, icons.Contains(i)).gameObject).ToArray();
         c.sandwich_order = new bool[3];
         c.burger_order = new bool[15];
-        c.moods = Enumerable.Range(0, 6).Select(i => new Sprite("mood" + i)).ToArray();
-        c.moodtimer = Img("Mood", go);
-        c.coins = Obj("CoinPop", go, false);
-        c.OutPosition = Obj(name + "Out", customers).transform;
-        c.OutPosition.position = new Vector3(x, -500, 0);
-        Img("Recipe", go).gameObject.AddComponent<_CustomerPizzaHandler>()._pizzaRecipie = new PizzaRecipie { toppings = recipe };
-        Box(go, x, -200);
+        Img("Recipe", c.gameObject).gameObject.AddComponent<_CustomerPizzaHandler>()._pizzaRecipie = new PizzaRecipie { toppings = recipe };
         return c;
     }
 

@@ -16,8 +16,6 @@ public class StoreTests : GameTest
         typeof(CoffeeDispenser), typeof(CoffeeUpgrade), typeof(DonutFrayer), typeof(DonutPlate), typeof(CupCake), typeof(ShakeGlass)
     }.Select(t => new object[] { t.Name });
 
-    static void Set(object target, string field, object value) => target.GetType().GetField(field)?.SetValue(target, value);
-
     static FieldInfo ListField(Type shop) => shop.GetFields().Single(f => f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>));
 
     /// <summary>The gear entries a buy button belongs to: the grills of a grill stove, or the list's own entries.</summary>
