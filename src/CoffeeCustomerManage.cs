@@ -39,6 +39,8 @@ public class CoffeeCustomerManage : MonoBehaviour
     public GameObject coins;
 
     public bool CustomerOccupied;
+    // The mood band already counted on this visit; cleared when the customer reaches the counter.
+    int countedBand = -1;
     // Start is called before the first frame update
     void Start()
     {
@@ -67,8 +69,12 @@ public class CoffeeCustomerManage : MonoBehaviour
             {
                 this.gameObject.transform.GetChild(0).GetComponent<Image>().sprite = moods[0];
                 MoodKey = 0;
-                // This runs on every frame spent in the band, not once per customer.
-                GameManager.Instance.Customer_excitedCount = GameManager.Instance.Customer_excitedCount + 1;
+                // Counted once per visit: countedBand remembers the band already counted.
+                if (countedBand != 0)
+                {
+                    countedBand = 0;
+                    GameManager.Instance.Customer_excitedCount = GameManager.Instance.Customer_excitedCount + 1;
+                }
             }
             else if ((moodtimer.fillAmount <= 0.79f && moodtimer.fillAmount >= 0.69f))
             {
@@ -84,15 +90,24 @@ public class CoffeeCustomerManage : MonoBehaviour
             {
                 this.gameObject.transform.GetChild(0).GetComponent<Image>().sprite = moods[3];
                 MoodKey = 3;
-                // This counts every frame spent in the band, as the excited count does above.
-                GameManager.Instance.Customer_SatisfyCount = GameManager.Instance.Customer_SatisfyCount + 1;
+                // Counted once per visit across this band and the next, as the excited count is
+                // above.
+                if (countedBand != 3)
+                {
+                    countedBand = 3;
+                    GameManager.Instance.Customer_SatisfyCount = GameManager.Instance.Customer_SatisfyCount + 1;
+                }
 
             }
             else if ((moodtimer.fillAmount <= 0.39f && moodtimer.fillAmount >= 0.1f))
             {
                 this.gameObject.transform.GetChild(0).GetComponent<Image>().sprite = moods[4];
                 MoodKey = 4;
-                GameManager.Instance.Customer_SatisfyCount = GameManager.Instance.Customer_SatisfyCount + 1;
+                if (countedBand != 3)
+                {
+                    countedBand = 3;
+                    GameManager.Instance.Customer_SatisfyCount = GameManager.Instance.Customer_SatisfyCount + 1;
+                }
             }
             else if ((moodtimer.fillAmount <= 0.09f && moodtimer.fillAmount >= 0.0f))
             {
@@ -145,6 +160,7 @@ public class CoffeeCustomerManage : MonoBehaviour
     public void MoodBarHandling()
     {
         mood=true;
+        countedBand = -1;
         iTween.Stop(this.gameObject);
     }
     int someval;
@@ -261,7 +277,6 @@ public class CoffeeCustomerManage : MonoBehaviour
                     Shake_order = false;
                     counter = counter + 1;
                     Debug.Log("bolo "+col.GetComponent<ShakeMaking>().shaked_donut);
-                    col.GetComponent<ShakeMaking>().shaked_donut = true;
                     if (GameManager.Instance.CurrentLevel == 1)
                     {
                         if (col.GetComponent<ShakeMaking>().shaked_donut == true)

@@ -52,34 +52,6 @@ public class LevelManager_Coffee : MonoBehaviour
 			instance.CustomerType3 = 0;
 			GameManager.Instance.CustomerAdded = false;
 		}
-
-		// Gems are given whenever this Start runs on these levels, so a replay or retry gives them
-		// again.
-		if (GameManager.Instance.CurrentLevel == 8 || GameManager.Instance.CurrentLevel == 16 || GameManager.Instance.CurrentLevel == 24 || GameManager.Instance.CurrentLevel == 32)
-		{
-			SaveData.Instance.Gems = SaveData.Instance.Gems + 5;
-		}
-
-		if (GameManager.Instance.CurrentLevel == 5)
-		{
-			SaveData.Instance.Gems += 2;
-		}
-		if (GameManager.Instance.CurrentLevel == 9)
-		{
-			SaveData.Instance.Gems += 3;
-		}
-		if (GameManager.Instance.CurrentLevel == 13)
-		{
-			SaveData.Instance.Gems += 5;
-		}
-		if (GameManager.Instance.CurrentLevel == 17)
-		{
-			SaveData.Instance.Gems += 7;
-		}
-		if (GameManager.Instance.CurrentLevel == 21)
-		{
-			SaveData.Instance.Gems += 11;
-		}
 	}
 
 	/// <summary>
@@ -121,6 +93,32 @@ public class LevelManager_Coffee : MonoBehaviour
 				Clear(CoffeeCustomerData.instance.Customer_OrderType2);
 				Clear(CoffeeCustomerData.instance.Customer_OrderType3);
 				Debug.Log("Game Win " + TotalCustomers);
+				// The bonus levels give their gems here, on the win, so a reload or retry gives none.
+				if (GameManager.Instance.CurrentLevel == 8 || GameManager.Instance.CurrentLevel == 16 || GameManager.Instance.CurrentLevel == 24 || GameManager.Instance.CurrentLevel == 32)
+				{
+					SaveData.Instance.Gems = SaveData.Instance.Gems + 5;
+				}
+
+				if (GameManager.Instance.CurrentLevel == 5)
+				{
+					SaveData.Instance.Gems += 2;
+				}
+				if (GameManager.Instance.CurrentLevel == 9)
+				{
+					SaveData.Instance.Gems += 3;
+				}
+				if (GameManager.Instance.CurrentLevel == 13)
+				{
+					SaveData.Instance.Gems += 5;
+				}
+				if (GameManager.Instance.CurrentLevel == 17)
+				{
+					SaveData.Instance.Gems += 7;
+				}
+				if (GameManager.Instance.CurrentLevel == 21)
+				{
+					SaveData.Instance.Gems += 11;
+				}
 				GSF_SaveLoad.SaveProgress();
 				GameManager.Instance.TaskComplete();
 			}

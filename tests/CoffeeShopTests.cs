@@ -228,7 +228,7 @@ public class CoffeeShopTests : GameTest
         Show();
 
         Assert.Equal((3, 3, 0, 0), (manager.TotalCustomers, manager.CustomerType1, manager.CustomerType2, manager.CustomerType3));
-        Assert.Equal(13, SaveData.Instance.Gems);
+        Assert.Equal(10, SaveData.Instance.Gems);
         Assert.True(tutorial.parts.All(p => p.activeSelf));
         Assert.True(toppings.Sterwberybowl.activeSelf && toppings.cupCakeCream.activeSelf);
         Assert.False(toppings.Chocolatebowl.activeSelf || toppings.cupCakeCreamCherry.activeSelf);
@@ -388,9 +388,11 @@ public class CoffeeShopTests : GameTest
         Assert.Equal(new Vector3(100, 0, 0), coffeeOnly.transform.position);
         Assert.True(coffeeOnly.mood && data.PositionOccupied[0]);
         Assert.False(cakeFan.CustomerOccupied);
+        Assert.Equal(1, gm.Customer_excitedCount);
 
         coffeeOnly.moodtimer.fillAmount = 0.1005f;
         EngineHost.Run(3);
+        Assert.Equal(1, gm.Customer_SatisfyCount);
         Assert.Equal(1, gm.Customer_Backcount1);
         Assert.True(controller.LevelFailedPanel.activeSelf);
     }
@@ -479,9 +481,10 @@ public class CoffeeShopTests : GameTest
     [Fact]
     public void AllServedWinsAndPaysTheTargetWhileOneLeavingLoses()
     {
-        Shop(4, totalCustomers: 2);
+        Shop(5, totalCustomers: 2);
         manager.TargetCoins = 25;
         Show();
+        Assert.Equal(3, SaveData.Instance.Gems);
 
         gm.Customer_count1 = 1;
         manager.levelCheck();
@@ -490,7 +493,8 @@ public class CoffeeShopTests : GameTest
         manager.levelCheck();
         Assert.True(controller.LevelCompletePanel.activeSelf);
         Assert.Equal(5 + 25, SaveData.Instance.Coins);
-        Assert.Equal(5, SaveData.Instance.coffe_lvl);
+        Assert.Equal(3 + 2, SaveData.Instance.Gems);
+        Assert.Equal(6, SaveData.Instance.coffe_lvl);
 
         gm.Customer_count1 = 1;
         gm.Customer_Backcount1 = 1;
