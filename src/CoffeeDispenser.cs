@@ -51,8 +51,8 @@ public class CoffeeDispenser : MonoBehaviour
         }
     }
     /// <summary>
-    /// Copies the saved name, prices and unlock state onto the scene entries by index. The saved
-    /// list must have at least Despenser.Count entries, or indexing throws.
+    /// Copies the saved name, prices and unlock state onto the scene entries by index. Entries past
+    /// the end of a shorter saved list keep their scene values.
     /// </summary>
     public void NewStoveData()
     {
@@ -62,7 +62,7 @@ public class CoffeeDispenser : MonoBehaviour
         // oldList now points at Despenser itself, so the loop overwrites the inspector entries in
         // place. Button references stay the scene's own.
         oldList = Despenser;
-        for (int i = 0; i < Despenser.Count; i++){
+        for (int i = 0; i < Despenser.Count && i < SaveData.Instance.CofMachine.Count; i++){
             oldList[i].Name = SaveData.Instance.CofMachine[i].Name;
             oldList[i].Coin_Price = SaveData.Instance.CofMachine[i].Coin_Price;
             oldList[i].Gems_Price = SaveData.Instance.CofMachine[i].Gems_Price;

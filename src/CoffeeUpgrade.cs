@@ -48,7 +48,7 @@ public class CoffeeUpgrade : MonoBehaviour
     }
     /// <summary>
     /// oldList is the same list as CoffeShopUpgrade, so the saved values are written into the
-    /// inspector entries. The saved list needs at least as many entries as the scene list.
+    /// inspector entries. Entries past the end of a shorter saved list keep their scene values.
     /// </summary>
     public void LoadGenericData()
     {
@@ -56,7 +56,7 @@ public class CoffeeUpgrade : MonoBehaviour
         List<UpGradeCoffeeShop> oldList = new List<UpGradeCoffeeShop>();
         oldList = CoffeShopUpgrade;
 
-        for (int i = 0; i < CoffeShopUpgrade.Count; i++)
+        for (int i = 0; i < CoffeShopUpgrade.Count && i < SaveData.Instance.UpgradeCoffee.Count; i++)
         {
             oldList[i].Name = SaveData.Instance.UpgradeCoffee[i].Name;
             oldList[i].Coin_Price = SaveData.Instance.UpgradeCoffee[i].Coin_Price;

@@ -40,14 +40,14 @@ public class CupCake : MonoBehaviour
         }
     }
     /// <summary>
-    /// Overwrites the inspector entries in place, since oldList aliases CakeTrayData. The loop
-    /// assumes the saved list is at least as long as CakeTrayData.
+    /// Overwrites the inspector entries in place, since oldList aliases CakeTrayData. Entries past
+    /// the end of a shorter saved list keep their scene values.
     /// </summary>
     public void NewStoveData()
     {
         List<CakeTray> oldList = new List<CakeTray>();
         oldList = CakeTrayData;
-        for (int i = 0; i < CakeTrayData.Count; i++){
+        for (int i = 0; i < CakeTrayData.Count && i < SaveData.Instance.Caketray.Count; i++){
             oldList[i].Name = SaveData.Instance.Caketray[i].Name;
             oldList[i].Coin_Price = SaveData.Instance.Caketray[i].Coin_Price;
             oldList[i].Gems_Price = SaveData.Instance.Caketray[i].Gems_Price;

@@ -45,15 +45,15 @@ public class DonutFrayer : MonoBehaviour
         }
     }
     /// <summary>
-    /// Pulls saved fields into DonutData by index. oldList is DonutData, not a copy. The save must
-    /// hold at least DonutData.Count entries.
+    /// Pulls saved fields into DonutData by index. oldList is DonutData, not a copy. Entries past
+    /// the end of a shorter save keep their scene values.
     /// </summary>
     public void NewStoveData()
     {
 
         List<DonutFryer> oldList = new List<DonutFryer>();
         oldList = DonutData;
-        for (int i = 0; i < DonutData.Count; i++){
+        for (int i = 0; i < DonutData.Count && i < SaveData.Instance.Donutfryer.Count; i++){
             oldList[i].Name = SaveData.Instance.Donutfryer[i].Name;
             oldList[i].Coin_Price = SaveData.Instance.Donutfryer[i].Coin_Price;
             oldList[i].Gems_Price = SaveData.Instance.Donutfryer[i].Gems_Price;

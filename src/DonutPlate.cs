@@ -38,14 +38,14 @@ public class DonutPlate : MonoBehaviour
     }
     /// <summary>
     /// Since oldList aliases DonutPlateData, saved values land directly in the inspector entries.
-    /// Fewer saved entries than scene entries throws.
+    /// Scene entries past the end of a shorter saved list keep their scene values.
     /// </summary>
     public void NewStoveData()
     {
 
         List<DonutPlates> oldList = new List<DonutPlates>();
         oldList = DonutPlateData;
-        for (int i = 0; i < DonutPlateData.Count; i++){
+        for (int i = 0; i < DonutPlateData.Count && i < SaveData.Instance.donutplates.Count; i++){
             oldList[i].Name = SaveData.Instance.donutplates[i].Name;
             oldList[i].Coin_Price = SaveData.Instance.donutplates[i].Coin_Price;
             oldList[i].Gems_Price = SaveData.Instance.donutplates[i].Gems_Price;

@@ -58,14 +58,14 @@ public class Juice_Manager : MonoBehaviour
 
     /// <summary>
     /// Copies name, price, unlock state and image from the save by index. oldList is mixer itself,
-    /// and the save needs at least mixer.Count entries.
+    /// and entries past the end of a shorter save keep their scene values.
     /// </summary>
     public void LoadJuiceData()
     {
 
         List<Juicer> oldList = new List<Juicer>();
         oldList = mixer;
-        for (int i = 0; i < mixer.Count; i++)
+        for (int i = 0; i < mixer.Count && i < SaveData.Instance.juice.Count; i++)
         {
             oldList[i].Name = SaveData.Instance.juice[i].Name;
             oldList[i].Coin_Price = SaveData.Instance.juice[i].Coin_Price;
@@ -161,6 +161,8 @@ public class Juice_Manager : MonoBehaviour
                 coinsAmt -= mixer[jc].Coin_Price;
                 Debug.Log(mixer[jc].Name + " gg");
             }
+        // Juicers owned past the bundle price make it free, never a payment to the player.
+        coinsAmt = System.Math.Max(coinsAmt, 0);
         buyPopup.SetActive(true);
         buyPopup.transform.GetChild(0).Find("Buy").GetComponent<Button>().onClick.RemoveAllListeners();
         buyPopup.transform.GetChild(0).Find("Buy").GetComponent<Button>().onClick.AddListener(delegate

@@ -47,8 +47,8 @@ public class PizzaGrill : MonoBehaviour
     }
     /// <summary>
     /// Copies the saved name, prices and unlock state onto the inspector entries by index. If the
-    /// saved list has fewer entries than New_Stoved, this throws; if it has more, the extra saved
-    /// entries are ignored.
+    /// saved list has fewer entries than New_Stoved, the rest keep their scene values; if it has
+    /// more, the extra saved entries are ignored.
     /// </summary>
     public void NewStoveData()
     {
@@ -56,7 +56,7 @@ public class PizzaGrill : MonoBehaviour
         // This copies the reference, not the list, so the loop edits New_Stoved in place; buyBtn
         // is assigned to itself.
         grillstove = New_Stoved;
-        for (int l = 0; l < New_Stoved.Count; l++)
+        for (int l = 0; l < New_Stoved.Count && l < SaveData.Instance.PizzaStove.Count; l++)
         {
             grillstove[l].Name = SaveData.Instance.PizzaStove[l].Name;
             grillstove[l].Coin_Price = SaveData.Instance.PizzaStove[l].Coin_Price;

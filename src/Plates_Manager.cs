@@ -43,9 +43,9 @@ public class Plates_Manager : MonoBehaviour
     {
         List<Plates> Plates_Items = new List<Plates>();
         // This is the same list object as _Plates, so the copy writes into the inspector entries.
-        // The saved list must have at least as many entries as _Plates.
+        // Entries past the end of a shorter saved list keep their scene values.
         Plates_Items = _Plates;
-        for (int l = 0; l < _Plates.Count; l++)
+        for (int l = 0; l < _Plates.Count && l < SaveData.Instance.plates.Count; l++)
         {
             Plates_Items[l].Name = SaveData.Instance.plates[l].Name;
             Plates_Items[l].Coin_Price = SaveData.Instance.plates[l].Coin_Price;
@@ -132,6 +132,8 @@ public class Plates_Manager : MonoBehaviour
                  coinsToDeduct = coinsToDeduct - _Plates[i].Coin_Price;
             }
         }
+        // Plates owned past the bundle price make it free, never a payment to the player.
+        coinsToDeduct = System.Math.Max(coinsToDeduct, 0);
         coinsAmt = coinsToDeduct;
         buyPopup.SetActive(true);
         buyPopup.transform.GetChild(0).Find("Buy").GetComponent<Button>().onClick.RemoveAllListeners();

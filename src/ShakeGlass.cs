@@ -51,7 +51,7 @@ public class ShakeGlass : MonoBehaviour
 
     /// <summary>
     /// Copies saved names, prices and unlock state into the inspector entries by index, keeping the
-    /// scene's buy buttons. The saved list must be at least as long as ShakeData.
+    /// scene's buy buttons. Entries past the end of a shorter saved list keep their scene values.
     /// </summary>
     public void NewStoveData()
     {
@@ -59,7 +59,7 @@ public class ShakeGlass : MonoBehaviour
         temp = this.ShakeData;
 
 
-        for (int i = 0; i < ShakeData.Count; i++)
+        for (int i = 0; i < ShakeData.Count && i < SaveData.Instance.Shaketray.Count; i++)
         {
         
             temp[i].Name = SaveData.Instance.Shaketray[i].Name;             

@@ -69,18 +69,18 @@ public class Store_Manager : MonoBehaviour
     }
 
     /// <summary>
-    /// Copies saved values into the nested inspector arrays by index. The saved nesting must match
-    /// the inspector's shape at every level, or indexing throws. Buy buttons stay the scene's own.
+    /// Copies saved values into the nested inspector arrays by index. Where the saved nesting is
+    /// shorter at any level, the rest keep their scene values. Buy buttons stay the scene's own.
     /// </summary>
     public void LoadGrillData()
     {
         List<GrillStove> temp = new List<GrillStove>();
         temp = this.GrillStoves;
-        for (int i = 0; i < GrillStoves.Count; i++)
+        for (int i = 0; i < GrillStoves.Count && i < SaveData.Instance.grillStoves.Count; i++)
         {
-            for (int z = 0; z < GrillStoves[i].grillTypes.Length; z++)
+            for (int z = 0; z < GrillStoves[i].grillTypes.Length && z < SaveData.Instance.grillStoves[i].grillTypes.Length; z++)
             {
-                for (int x = 0; x < GrillStoves[i].grillTypes[z].grills.Length; x++)
+                for (int x = 0; x < GrillStoves[i].grillTypes[z].grills.Length && x < SaveData.Instance.grillStoves[i].grillTypes[z].grills.Length; x++)
                 {
                     temp[i].grillTypes[z].grills[x].Coin_Price = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Coin_Price;
                     temp[i].grillTypes[z].grills[x].Name = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Name;
@@ -93,7 +93,7 @@ public class Store_Manager : MonoBehaviour
         }
         // isGrill is restored for every stove, though only the first stove's flag is read in this
         // class.
-        for (int i = 0; i < GrillStoves.Count; i++)
+        for (int i = 0; i < GrillStoves.Count && i < SaveData.Instance.grillStoves.Count; i++)
         {
             temp[i].isGrill = SaveData.Instance.grillStoves[i].isGrill;
         }
@@ -197,8 +197,8 @@ public class Store_Manager : MonoBehaviour
         }
 
         // The Buy closure captures coinsAmt, so it must hold the reduced amount before the handler
-        // is built.
-        coinsAmt = unlockAmt;
+        // is built. Grills owned past the bundle price make it free, never a payment to the player.
+        coinsAmt = System.Math.Max(unlockAmt, 0);
 
         buyPopup.SetActive(true);
         buyPopup.transform.GetChild(0).Find("Buy").GetComponent<Button>().onClick.RemoveAllListeners();

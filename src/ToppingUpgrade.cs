@@ -51,14 +51,14 @@ public class ToppingUpgrade : MonoBehaviour
   
 
     /// <summary>
-    /// Copies saved fields by index. The saved list must be at least as long as Generic. Buy
-    /// buttons are kept from the scene.
+    /// Copies saved fields by index. Entries past the end of a shorter saved list keep their scene
+    /// values. Buy buttons are kept from the scene.
     /// </summary>
     public void LoadGenericData()
     { 
         List<Ingredients> temp = new List<Ingredients>();
         temp = this.Generic;
-        for (int i = 0; i < Generic.Count; i++)
+        for (int i = 0; i < Generic.Count && i < SaveData.Instance.Pizza.Count; i++)
         {
             temp[i].Name = SaveData.Instance.Pizza[i].Name;
             temp[i].Coin_Price = SaveData.Instance.Pizza[i].Coin_Price;

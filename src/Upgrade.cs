@@ -49,14 +49,14 @@ public class Upgrade : MonoBehaviour
     }
     
     /// <summary>
-    /// Copies saved names, prices and unlock flags by index, keeping the scene's buttons. The saved
-    /// list must be at least as long as Generic.
+    /// Copies saved names, prices and unlock flags by index, keeping the scene's buttons. Entries
+    /// past the end of a shorter saved list keep their scene values.
     /// </summary>
     public void LoadGenericData()
     {
         List<UpGrades> temp = new List<UpGrades>();
         temp = this.Generic;
-        for (int i = 0; i < Generic.Count; i++)
+        for (int i = 0; i < Generic.Count && i < SaveData.Instance.Grade.Count; i++)
         {
             temp[i].Name = SaveData.Instance.Grade[i].Name;
             temp[i].Coin_Price = SaveData.Instance.Grade[i].Coin_Price;

@@ -110,19 +110,29 @@ public class StoreTests : GameTest
             Assert.Equal("ImageData", Field(shop, "Tab").GetComponent<Image>().sprite.name);
         }
 
+        // A save made before the second item was added to the scene.
+        IList saved = SavedList(itemType);
+        if (saved[0] is GrillStove stove) stove.grillTypes[0].grills = stove.grillTypes[0].grills.Take(1).ToArray();
+        else saved.RemoveAt(1);
+        GSF_SaveLoad.SaveProgress();
         EngineHost.Reset();
         Environment.SetEnvironmentVariable(Application.DataPathVariable, Folder);
         StartGame();
-        Shop(shopName, out buy);
+        shop = Shop(shopName, out buy);
         Assert.False(buy[0].gameObject.activeSelf);
         Assert.True(buy[1].gameObject.activeSelf);
+        EngineHost.Click(buy[1]);
+        Assert.True(Field(shop, "buyPopup").activeSelf);
     }
 
     [Theory]
-    [InlineData("Store_Manager", "UnlockAllGrills")]
-    [InlineData("Plates_Manager", "UnlockAllPlates")]
-    [InlineData("Juice_Manager", "UnlockAllJuicer")]
-    public void UnlockingAllChargesTheBundleLessWhatIsOwned(string shopName, string unlockAll)
+    [InlineData("Store_Manager", "UnlockAllGrills", 1010, 1000)]
+    [InlineData("Plates_Manager", "UnlockAllPlates", 1010, 1000)]
+    [InlineData("Juice_Manager", "UnlockAllJuicer", 1010, 1000)]
+    [InlineData("Store_Manager", "UnlockAllGrills", 5, 0)]
+    [InlineData("Plates_Manager", "UnlockAllPlates", 5, 0)]
+    [InlineData("Juice_Manager", "UnlockAllJuicer", 5, 0)]
+    public void UnlockingAllChargesTheBundleLessWhatIsOwned(string shopName, string unlockAll, int bundle, int charge)
     {
         StartGame();
         SaveData.Instance.Coins = 1500;
@@ -132,14 +142,14 @@ public class StoreTests : GameTest
         EngineHost.Click(BuyButton(popup));
         Assert.Equal(1490, SaveData.Instance.Coins);
 
-        shop.GetType().GetMethod(unlockAll).Invoke(shop, new object[] { 1010 });
+        shop.GetType().GetMethod(unlockAll).Invoke(shop, new object[] { bundle });
         EngineHost.Click(BuyButton(popup));
 
-        Assert.Equal(1490 - 1000, SaveData.Instance.Coins);
+        Assert.Equal(1490 - charge, SaveData.Instance.Coins);
         var list = (IList)ListField(shop.GetType()).GetValue(shop);
         Assert.All(Entries(SavedList(list[0].GetType())), e => Assert.True(Unlocked(e)));
         Assert.False(buy[1].gameObject.activeSelf);
         GSF_SaveLoad.LoadProgress();
-        Assert.Equal(490, SaveData.Instance.Coins);
+        Assert.Equal(1490 - charge, SaveData.Instance.Coins);
     }
 }
