@@ -577,7 +577,7 @@ public class CustomerData : MonoBehaviour
 
                     if (LevelManager.instance.sandwich_order[i] == Manager.sandwich_order[i] && (LevelManager.instance.sandwich_order[i] == true))
                     {
-                        if (LevelManager.instance.coke == Manager.coke_order && (LevelManager.instance.coke == true))
+                        if (LevelManager.instance.Fries == Manager.fries_order && (LevelManager.instance.Fries == true))
                         {
                             return true;
                         }
@@ -604,7 +604,7 @@ public class CustomerData : MonoBehaviour
                     if (LevelManager.instance.burger_order[i] == Manager.burger_order[i] && (LevelManager.instance.burger_order[i] == true))
                     {
 
-                        if (LevelManager.instance.coke == Manager.coke_order && (LevelManager.instance.coke == true))
+                        if (LevelManager.instance.Fries == Manager.fries_order && (LevelManager.instance.Fries == true))
                         {
                             return true;
                         }

@@ -81,7 +81,7 @@ public class DemoButton : MonoBehaviour
     public int UnlockedGrillValues(int GrillStoveIndex , int GrillTypeIndex, GameObject[] locksprite)
     {
         int value = 0;
-        for (int i = 0; i < SaveData.Instance.grillStoves[0].grillTypes.Length; i++)
+        for (int i = 0; i < SaveData.Instance.grillStoves[0].grillTypes[GrillTypeIndex].grills.Length; i++)
         {
             if (SaveData.Instance.grillStoves[0].grillTypes[GrillTypeIndex].grills[i].Unlocked)
             {

@@ -30,9 +30,10 @@ public class DragWork : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     {
 
         transform.position = eventData.position;
-        // This is called on every drag event, so Play restarts the sound each frame while
-        // dragging.
-        Sounds.instance.Drag.GetComponent<AudioSource>().Play();
+        // This is called on every drag event, so the sound is started only when it is not
+        // already playing.
+        if (!Sounds.instance.Drag.GetComponent<AudioSource>().isPlaying)
+            Sounds.instance.Drag.GetComponent<AudioSource>().Play();
         isDrag = true;
     }
 

@@ -14,6 +14,7 @@ public class check : MonoBehaviour
     public GameObject Panel;
     public GameObject chef;
     bool stop = true;
+    bool waiting;
     // Start is called before the first frame update
     void Start()
     {
@@ -35,11 +36,15 @@ public class check : MonoBehaviour
                 Data.text = "Click on Sasuages";
             }
             // The stop flag gates the Wait to Cook hint. Once wait() finishes it is false, so this
-            // branch stops setting text.
+            // branch stops setting text. The waiting flag starts wait() once, not every frame.
             if (t[2].activeSelf == true && stop == true)
             {
                 Data.text = "Wait to Cook";
-                StartCoroutine(wait());
+                if (!waiting)
+                {
+                    waiting = true;
+                    StartCoroutine(wait());
+                }
             }
             if (t[3].activeSelf == true)
             {

@@ -161,8 +161,10 @@ public class cooked_work : MonoBehaviour
             {
                 if (!sandwich_making.instance.sandwiches[i].GetComponent<sandwich_platting>().sausage_Plated)
                 {
-                    // Clearing this stops the burn countdown in Update before the item moves away.
+                    // Clearing this stops the burn countdown in Update before the item moves away,
+                    // and turning the button off stops a second tap from plating it again.
                     cookedsausage = false;
+                    gameObject.GetComponent<Button>().enabled = false;
                     gameObject.transform.GetChild(0).gameObject.SetActive(false);
                     sandwich_making.instance.sandwiches[i].GetComponent<sandwich_platting>().sausage_Plated = true;
                     iTween.MoveTo(gameObject, iTween.Hash("x", sandwich_making.instance.sandwiches[i].transform.position.x, "y", sandwich_making.instance.sandwiches[i].transform.position.y, "z", sandwich_making.instance.sandwiches[i].transform.position.z, "time", 0.25f, "easetype", iTween.EaseType.linear));
@@ -192,6 +194,7 @@ public class cooked_work : MonoBehaviour
                 if (!burger_making.instance.burgers[i].GetComponent<burger_platting>().kabab_Plated)
                 {
                     kababsausage = false;
+                    gameObject.GetComponent<Button>().enabled = false;
                     gameObject.transform.GetChild(0).gameObject.SetActive(false);
                     burger_making.instance.burgers[i].GetComponent<burger_platting>().kabab_Plated = true;
                     iTween.MoveTo(gameObject, iTween.Hash("x", burger_making.instance.burgers[i].transform.position.x, "y", burger_making.instance.burgers[i].transform.position.y, "z", burger_making.instance.burgers[i].transform.position.z, "time", 0.25f, "easetype", iTween.EaseType.linear));
@@ -235,6 +238,8 @@ public class cooked_work : MonoBehaviour
         gameObject.SetActive(false);
         gameObject.transform.localPosition = position;
         gameObject.transform.GetChild(0).gameObject.SetActive(false);
+        // The raw overlay hidden when cooking ended shows again, as it does in delay.
+        gameObject.transform.GetChild(1).gameObject.SetActive(true);
         if (val == 1)
         {
             GameManager.Instance.count_stove1 -= 1;

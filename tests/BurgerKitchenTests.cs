@@ -172,8 +172,8 @@ public class BurgerKitchenTests : GameTest
         SaveData.Instance.juice = new List<Juicer> { new Juicer { Unlocked = true }, new Juicer { Unlocked = true, JuicerImage = fast, efficiencyTime = 0.02f } };
         var stoveArt = new Sprite("steel grill");
         SaveData.Instance.Stoved = new List<Stove> { new Stove { Unlocked = true, GrillImage = stoveArt }, new Stove { GrillImage = new Sprite("gold grill") } };
-        SeedGrills(new[] { true, false, false }, new[] { true, true, false }, new[] { true, false, false });
-        grill.SausagelockSprite = Objs("SausageLock", 3, kitchen);
+        SeedGrills(new[] { true, false, false }, new[] { true, true, false, true }, new[] { true, false, false });
+        grill.SausagelockSprite = Objs("SausageLock", 4, kitchen);
         manager.Ingrediants = Objs("Ingredient", 6, kitchen, active: false);
         manager.TotalCustomers = 8;
         manager.CustomerType1 = 4;
@@ -188,7 +188,8 @@ public class BurgerKitchenTests : GameTest
         Assert.Equal(0.02f, juicing.JuiceTimer);
         Assert.Same(stoveArt, counter.GetComponent<Image>().sprite);
         Assert.Equal(5, SaveData.Instance.grillStoves[0].grillTypes[0].grills[0].Level_Index);
-        Assert.Equal((2, 1, 1), (grill.SausageGrillvalue, grill.KababGrillvalue, grill.ChickenGrillvalue));
+        Assert.Equal((3, 1, 1), (grill.SausageGrillvalue, grill.KababGrillvalue, grill.ChickenGrillvalue));
+        Assert.False(grill.SausagelockSprite[3].activeSelf);
         Assert.False(manager.KabablockSprite[0].activeSelf);
         Assert.True(manager.KabablockSprite[1].activeSelf);
         Assert.Equal((3, 3, 0, 0), (manager.TotalCustomers, manager.CustomerType1, manager.CustomerType2, manager.CustomerType3));
@@ -200,9 +201,16 @@ public class BurgerKitchenTests : GameTest
     {
         Kitchen(2);
         manager.CustomerType1 = 2;
+        manager.CustomerType3 = 2;
+        manager.burger_order[1] = true;
+        data.CustomerOrderPositions = data.CustomerOrderPositions.Append(Obj("Counter2", script).transform).ToArray();
         customer_manage friesFan = Customer("FriesFan", -100, 1, 1);
         customer_manage chickenFan = Customer("ChickenFan", -300, 1, 0);
         data.Customer_OrderType1.AddRange(new[] { chickenFan.gameObject, friesFan.gameObject });
+        // Three-item customers whose order only two kinds of the menu can serve.
+        customer_manage cokeAndSandwich = Customer("CokeAndSandwich", -500, 3, 2, 3);
+        customer_manage cokeAndBurger = Customer("CokeAndBurger", -700, 3, 2, 7);
+        data.Customer_OrderType3.AddRange(new[] { cokeAndSandwich.gameObject, cokeAndBurger.gameObject });
         Show();
         EngineHost.Run(8);
 
@@ -211,6 +219,7 @@ public class BurgerKitchenTests : GameTest
         Assert.True(data.PositionOccupied[0]);
         Assert.False(chickenFan.CustomerOccupied);
         Assert.Equal(new Vector3(-300, -200, 0), chickenFan.transform.position);
+        Assert.False(cokeAndSandwich.CustomerOccupied || cokeAndBurger.CustomerOccupied);
 
         friesFan.moodtimer.fillAmount = 0.45f;
         EngineHost.Frame();
@@ -248,6 +257,7 @@ public class BurgerKitchenTests : GameTest
         EngineHost.Click(kababBtn);
         EngineHost.Click(kababBtn);
         sandwiches.Sandwich_Appearance(0);
+        sandwiches.Sandwich_Appearance(0);
 
         Assert.Equal(new[] { true, true, false }, sausages.Select(s => s.gameObject.activeSelf));
         Assert.Equal(new[] { true, false, false }, kababs.Select(s => s.gameObject.activeSelf));
@@ -257,14 +267,17 @@ public class BurgerKitchenTests : GameTest
         Assert.Same(cooked[0], sausages[0].GetComponent<Image>().sprite);
         Assert.True(sausages[0].GetComponent<Button>().enabled);
         EngineHost.Click(sausages[0].GetComponent<Button>());
+        EngineHost.Click(sausages[0].GetComponent<Button>());
         EngineHost.Run(1);
 
         Assert.True(sandwiches.sandwiches[0].GetComponent<sandwich_platting>().sausage_Plated);
+        Assert.False(sandwiches.sandwiches[1].GetComponent<sandwich_platting>().sausage_Plated);
         Assert.False(sausages[0].gameObject.activeSelf);
         Assert.False(sausages[0].sausageTray);
 
         EngineHost.Run(7);
         Assert.False(sausages[1].gameObject.activeSelf);
+        Assert.True(sausages[1].transform.GetChild(1).gameObject.activeSelf);
         Assert.False(kababs[0].gameObject.activeSelf);
         Assert.Equal(100 - 5 - 4, SaveData.Instance.Coins);
         Assert.Equal(2, gm.WasteFood_Count);

@@ -58,6 +58,11 @@ public class TutorialTests : GameTest
         {
             EngineHost.Run(4);
             Assert.Equal("Click on Sasuages", root.transform.Find("Hint").GetComponent<Text>().text);
+            // The next step's hint stays once the wait is over.
+            steps[step].SetActive(false);
+            steps[3].SetActive(true);
+            EngineHost.Run(0.5f);
+            Assert.Equal("Drag Bun", root.transform.Find("Hint").GetComponent<Text>().text);
         }
     }
 
