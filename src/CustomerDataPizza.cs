@@ -419,7 +419,7 @@ public class CustomerDataPizza : MonoBehaviour
                 {
                     if (LevelManagerPizza.instance.sandwich_order[i] == Manager.sandwich_order[i] && LevelManagerPizza.instance.sandwich_order[i] == true)
                     {
-                        if (LevelManagerPizza.instance.coke == Manager.coke_order && LevelManagerPizza.instance.coke == true)
+                        if (LevelManagerPizza.instance.Fries == Manager.fries_order && LevelManagerPizza.instance.Fries == true)
                         {
 
                             return true;
@@ -443,7 +443,7 @@ public class CustomerDataPizza : MonoBehaviour
                 {
                     if (LevelManagerPizza.instance.burger_order[i] == Manager.burger_order[i] && LevelManagerPizza.instance.burger_order[i] == true)
                     {
-                        if (LevelManagerPizza.instance.coke == Manager.coke_order && LevelManagerPizza.instance.coke == true)
+                        if (LevelManagerPizza.instance.Fries == Manager.fries_order && LevelManagerPizza.instance.Fries == true)
                         {
 
                             return true; ;

@@ -102,6 +102,8 @@ public class Pizzamove : MonoBehaviour
         gameObject.SetActive(false);
         gameObject.transform.localPosition = position;
         gameObject.transform.GetChild(0).gameObject.SetActive(false);
+        // The indicator hidden when cooking ended shows again, as it does in delay.
+        gameObject.transform.GetChild(1).gameObject.SetActive(true);
         timer.fillAmount = 0;
         iTween.ScaleTo(gameObject, iTween.Hash("x", 1f, "easetype", iTween.EaseType.linear));
 

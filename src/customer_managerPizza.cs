@@ -92,9 +92,10 @@ public class customer_managerPizza : MonoBehaviour
             else if (moodtimer.fillAmount <= 0.39f && moodtimer.fillAmount >= 0.1f)
             {
                 gameObject.transform.GetChild(0).GetComponent<Image>().sprite = moods[4];
-                // This runs on every frame while the bar is in this band, so Play restarts the
-                // clip each frame.
-                Sounds.instance.Angry.GetComponent<AudioSource>().Play();
+                // This runs on every frame while the bar is in this band, so the clip is started
+                // only when it is not already playing.
+                if (!Sounds.instance.Angry.GetComponent<AudioSource>().isPlaying)
+                    Sounds.instance.Angry.GetComponent<AudioSource>().Play();
                 MoodKey = 4;
             }
             else if (moodtimer.fillAmount <= 0.09f && moodtimer.fillAmount >= 0.0f)
@@ -261,11 +262,12 @@ public class customer_managerPizza : MonoBehaviour
         // customerTag_number.
         if (gameObject.transform.CompareTag("customer" + customerTag_number))
         {
-            if (col.gameObject.transform.CompareTag("Sandwich") && VerifiedPizzaOrder(col.GetComponent<Pizza>())) 
+            // A pizza is taken only while its sandwich_order entry is still pending.
+            if (col.gameObject.transform.CompareTag("Sandwich") && sandwich_order[GameManager.Instance.SandwichTagNumber] && VerifiedPizzaOrder(col.GetComponent<Pizza>())) 
             {
-                // The icon index comes from BurgerTagNumber, but the payout and sandwich_order
-                // entry use SandwichTagNumber.
-                int val = 6+ GameManager.Instance.BurgerTagNumber; // 6 is stimul of burger orders 6,7,8 ..
+                // The icon index, the payout and the sandwich_order entry all use
+                // SandwichTagNumber, as in the Sandwich0 path below.
+                int val = 3 + GameManager.Instance.SandwichTagNumber;//3 is stimulate of sandwich order
                 counter++;
                
                 SandwichTypes(col.gameObject);
@@ -369,7 +371,7 @@ public class customer_managerPizza : MonoBehaviour
 
             // This is the sandwich-slot path: icon index 3 plus SandwichTagNumber, so indices 3 to
             // 5.
-            if (col.gameObject.transform.CompareTag("Sandwich0") && VerifiedPizzaOrder(col.GetComponent<Pizza>()))
+            if (col.gameObject.transform.CompareTag("Sandwich0") && sandwich_order[GameManager.Instance.SandwichTagNumber] && VerifiedPizzaOrder(col.GetComponent<Pizza>()))
             {
                 int val = 3 + GameManager.Instance.SandwichTagNumber;//3 is stimulate of sandwich order
                 counter++;

@@ -67,9 +67,8 @@ public class pizzaWork : MonoBehaviour
     {
         t1.SetActive(false);
 
-        // With an empty PizzaStove list the loop still runs once, and PizzaStove[0] would then be
-        // out of range.
-        for (int i = 0; i < (SaveData.Instance.PizzaStove.Count == 0 ? 1 : SaveData.Instance.PizzaStove.Count); i++)
+        // With an empty PizzaStove list the loop does not run.
+        for (int i = 0; i < SaveData.Instance.PizzaStove.Count; i++)
         {
             if (!PizzaDough[i].GetComponent<Pizzamove>().OvenTray && SaveData.Instance.PizzaStove[i].Unlocked)
             {

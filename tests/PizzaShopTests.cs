@@ -278,6 +278,7 @@ public class PizzaShopTests : GameTest
         wall.tag = "ResetWall";
         Box(wall, -100, -500);
         Pizza pizza = PlatedPizza("Pizza1", 0);
+        Pizza secondPizza = PlatedPizza("Pizza2", -300);
         juicer_workPizza juicing = Juicer();
         Show();
         SaveData.Instance.Coins = 10;
@@ -298,6 +299,13 @@ public class PizzaShopTests : GameTest
         Assert.Empty(pizza.AddedToping);
         Assert.False(pizza.gameObject.activeSelf);
         Assert.False(pizza.GetComponent<testPizza>().PizzaPlate);
+
+        // A second pizza of the same recipe is not taken once the pizza is delivered.
+        secondPizza.gameObject.SetActive(true);
+        secondPizza.AddedToping.AddRange(new[] { Topping.cheese, Topping.salami });
+        EngineHost.Drag(secondPizza.gameObject, new Vector2(-300, 150), counter);
+        Assert.Equal(10 + 20 + 3, SaveData.Instance.Coins);
+        Assert.Equal(0, gm.Customer_count);
 
         GameObject coke = juicing.glasses[0];
         Assert.True(coke.GetComponent<juice_makingPizza>().waiting);
@@ -345,13 +353,16 @@ public class PizzaShopTests : GameTest
     {
         Shop(4);
         manager.Fries = false;
-        manager.coke = false;
         manager.chicken = true;
         manager.burger_order[1] = true;
-        manager.CustomerType3 = 1;
+        manager.CustomerType3 = 3;
+        data.CustomerOrderPositions = data.CustomerOrderPositions.Concat(new[] { Obj("Counter1", script).transform, Obj("Counter2", script).transform }).ToArray();
         customer_managerPizza trio = Customer("Trio", -100, 3, new Topping[0], 0, 3, 7);
         customer_managerPizza friesFan = Customer("FriesFan", -300, 1, new Topping[0], 1);
-        data.Customer_OrderType3.Add(trio.gameObject);
+        // Three-item customers whose order only two kinds of the menu can serve.
+        customer_managerPizza cokeAndPizza = Customer("CokeAndPizza", -500, 3, new Topping[0], 2, 3);
+        customer_managerPizza cokeAndBurger = Customer("CokeAndBurger", -700, 3, new Topping[0], 2, 7);
+        data.Customer_OrderType3.AddRange(new[] { trio.gameObject, cokeAndPizza.gameObject, cokeAndBurger.gameObject });
         data.Customer_OrderType1.Add(friesFan.gameObject);
         manager.CustomerType1 = 1;
         Show();
@@ -360,6 +371,7 @@ public class PizzaShopTests : GameTest
         Assert.Equal(new Vector3(100, 0, 0), trio.transform.position);
         Assert.True(trio.mood && data.PositionOccupied[0]);
         Assert.False(friesFan.CustomerOccupied);
+        Assert.False(cokeAndPizza.CustomerOccupied || cokeAndBurger.CustomerOccupied);
 
         trio.moodtimer.fillAmount = 0.1005f;
         EngineHost.Run(3);
