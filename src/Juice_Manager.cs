@@ -161,7 +161,7 @@ public class Juice_Manager : MonoBehaviour
                 coinsAmt -= mixer[jc].Coin_Price;
                 Debug.Log(mixer[jc].Name + " gg");
             }
-        // Juicers owned past the bundle price make it free, never a payment to the player.
+        // Juicers owned past the bundle price make it free.
         coinsAmt = System.Math.Max(coinsAmt, 0);
         buyPopup.SetActive(true);
         buyPopup.transform.GetChild(0).Find("Buy").GetComponent<Button>().onClick.RemoveAllListeners();

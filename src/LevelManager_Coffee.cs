@@ -93,7 +93,7 @@ public class LevelManager_Coffee : MonoBehaviour
 				Clear(CoffeeCustomerData.instance.Customer_OrderType2);
 				Clear(CoffeeCustomerData.instance.Customer_OrderType3);
 				Debug.Log("Game Win " + TotalCustomers);
-				// The bonus levels give their gems here, on the win, so a reload or retry gives none.
+				// The bonus levels give their gems on the win.
 				if (GameManager.Instance.CurrentLevel == 8 || GameManager.Instance.CurrentLevel == 16 || GameManager.Instance.CurrentLevel == 24 || GameManager.Instance.CurrentLevel == 32)
 				{
 					SaveData.Instance.Gems = SaveData.Instance.Gems + 5;

@@ -132,7 +132,7 @@ public class Plates_Manager : MonoBehaviour
                  coinsToDeduct = coinsToDeduct - _Plates[i].Coin_Price;
             }
         }
-        // Plates owned past the bundle price make it free, never a payment to the player.
+        // Plates owned past the bundle price make it free.
         coinsToDeduct = System.Math.Max(coinsToDeduct, 0);
         coinsAmt = coinsToDeduct;
         buyPopup.SetActive(true);

@@ -197,7 +197,7 @@ public class Store_Manager : MonoBehaviour
         }
 
         // The Buy closure captures coinsAmt, so it must hold the reduced amount before the handler
-        // is built. Grills owned past the bundle price make it free, never a payment to the player.
+        // is built. Grills owned past the bundle price make it free.
         coinsAmt = System.Math.Max(unlockAmt, 0);
 
         buyPopup.SetActive(true);

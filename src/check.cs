@@ -36,7 +36,7 @@ public class check : MonoBehaviour
                 Data.text = "Click on Sasuages";
             }
             // The stop flag gates the Wait to Cook hint. Once wait() finishes it is false, so this
-            // branch stops setting text. The waiting flag starts wait() once, not every frame.
+            // branch stops setting text. The waiting flag starts wait() once.
             if (t[2].activeSelf == true && stop == true)
             {
                 Data.text = "Wait to Cook";

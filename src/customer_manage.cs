@@ -93,7 +93,7 @@ public class customer_manage : MonoBehaviour
             else if (moodtimer.fillAmount <= .39f && moodtimer.fillAmount >= .1f)
             {
                 this.gameObject.transform.GetChild(0).GetComponent<Image>().sprite = moods[4];
-                // Started once, not every frame, so the clip plays through.
+                // Started only when not already playing, so the clip plays through.
                 if (!Sounds.instance.Angry.GetComponent<AudioSource>().isPlaying)
                     Sounds.instance.Angry.GetComponent<AudioSource>().Play();
                 MoodKey = 4;
