@@ -38,7 +38,7 @@ public class CoinsUpdatelevel : MonoBehaviour
         // state.
         if (ConsoliAds.Instance.IsRewardedVideoAvailable(SequenceID))
         {
-            DoubleCoinsRewardedVideoButton.GetComponent<Button>().interactable = true;
+            DoubleCoinsRewardedVideoButton.interactable = true;
             DoubleCoinsRewardedVideoButton.onClick.AddListener(() =>
             {
                 ShowRewardedVideo();
@@ -86,7 +86,7 @@ public class CoinsUpdatelevel : MonoBehaviour
         int newVal = GameObject.Find("GSF_GameController").GetComponent<GSF_GameController>().Levels[GameManager.Instance.CurrentLevel - 1].LevelObject.GetComponent<LevelManager>().TargetCoins*2;
 		LevelCoins.text = newVal.ToString();
 		// Blocks a second click while the next video is checked.
-		DoubleCoinsRewardedVideoButton.GetComponent<Button>().interactable = false;
+		DoubleCoinsRewardedVideoButton.interactable = false;
 		StartCoroutine(CheckRewardedVideo());
 	}
 

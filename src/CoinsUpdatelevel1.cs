@@ -33,7 +33,7 @@ public class CoinsUpdatelevel1 : MonoBehaviour
         UpdateCoins();
         if (ConsoliAds.Instance.IsRewardedVideoAvailable(SequenceID))
         {
-            DoubleCoinsRewardedVideoButton.GetComponent<Button>().interactable = true;
+            DoubleCoinsRewardedVideoButton.interactable = true;
             DoubleCoinsRewardedVideoButton.onClick.AddListener(() =>
             {
                 ShowRewardedVideo();
@@ -78,7 +78,7 @@ public class CoinsUpdatelevel1 : MonoBehaviour
         int newVal = GameObject.Find("GSF_GameController").GetComponent<GSF_GameController>().Levels[GameManager.Instance.CurrentLevel - 1].LevelObject.GetComponent<LevelManagerPizza>().TargetCoins*2;
 		LevelCoins.text = newVal.ToString();
 		// Disables the button until the availability check below runs.
-		DoubleCoinsRewardedVideoButton.GetComponent<Button>().interactable = false;
+		DoubleCoinsRewardedVideoButton.interactable = false;
 		StartCoroutine(CheckRewardedVideo());
 	}
 

@@ -34,7 +34,7 @@ public class CoinsUpdatelevel2 : MonoBehaviour
         UpdateCoins();
         if (ConsoliAds.Instance.IsRewardedVideoAvailable(SequenceID))
         {
-            DoubleCoinsRewardedVideoButton.GetComponent<Button>().interactable = true;
+            DoubleCoinsRewardedVideoButton.interactable = true;
             DoubleCoinsRewardedVideoButton.onClick.AddListener(() =>
             {
                 ShowRewardedVideo();
@@ -80,7 +80,7 @@ public class CoinsUpdatelevel2 : MonoBehaviour
         int newVal =GameObject.Find("GSF_GameController").GetComponent<GSF_GameController>().Levels[GameManager.Instance.CurrentLevel - 1].LevelObject.GetComponent<LevelManager_Coffee>().TargetCoins*2;
 		LevelCoins.text = newVal.ToString();
 		// Turned off here and turned back on only by the delayed availability check.
-		DoubleCoinsRewardedVideoButton.GetComponent<Button>().interactable = false;
+		DoubleCoinsRewardedVideoButton.interactable = false;
 		StartCoroutine(CheckRewardedVideo());
 	}
 
