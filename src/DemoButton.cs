@@ -35,8 +35,7 @@ public class DemoButton : MonoBehaviour
   
     public int SausageGrillvalue;
     public int ChickenGrillvalue;
-    int value1;
-    int value2;
+    int friesSlotCount;
     bool chips_burger = true;
     bool chips_pizza = true;
     bool burger = true;
@@ -54,7 +53,7 @@ public class DemoButton : MonoBehaviour
        
         // Fries may use every stove slot, but the other foods are limited to the number of
         // unlocked grills.
-        value1 = stove1.Length;
+        friesSlotCount = stove1.Length;
 
         // The count comes from grill type 1 in the save data, and its locks are hidden as that
         // count is taken.
@@ -80,16 +79,16 @@ public class DemoButton : MonoBehaviour
     /// </summary>
     public int UnlockedGrillValues(int GrillStoveIndex , int GrillTypeIndex, GameObject[] locksprite)
     {
-        int value = 0;
+        int count = 0;
         for (int i = 0; i < SaveData.Instance.grillStoves[0].grillTypes[GrillTypeIndex].grills.Length; i++)
         {
             if (SaveData.Instance.grillStoves[0].grillTypes[GrillTypeIndex].grills[i].Unlocked)
             {
                 locksprite[i].SetActive(false);
-                value++;
+                count++;
             }
         }
-        return value;
+        return count;
     }
 
     private void FixedUpdate()
@@ -219,7 +218,7 @@ public class DemoButton : MonoBehaviour
             chip_3.GetComponent<DragWork>().enabled = true;
         }
 
-        for (int i = 0; i < value1; i++)
+        for (int i = 0; i < friesSlotCount; i++)
         {
 
             if (stove1[i].GetComponent<cooked_work>().FriesTray == false)

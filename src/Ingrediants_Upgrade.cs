@@ -11,7 +11,7 @@ public class Ingrediants_Upgrade : MonoBehaviour {
     public GameObject[] plates;
     public GameObject[] Burgerplates;
     public GameObject[] burger;
-    int value;
+    int slotCount;
     //Sprite for different combinations of burger;
     public Sprite SaladBurger;
     public Sprite TomatoBurger;
@@ -39,7 +39,7 @@ public class Ingrediants_Upgrade : MonoBehaviour {
         }
         // The slot count comes from sandwiches, and the burger methods reuse it, so burger,
         // Burgerplates and plates must be at least this long.
-        value = sandwiches.Length;
+        slotCount = sandwiches.Length;
     }
 	
 	// Update is called once per frame
@@ -53,17 +53,17 @@ public class Ingrediants_Upgrade : MonoBehaviour {
     /// </summary>
     public void ketchup_Appearance ()
     {
-        for (int count = 0; count < value; count++)
+        for (int i = 0; i < slotCount; i++)
         {
-            if (plates[count].GetComponent<platting_food>().plate_occupied && sandwiches[count].GetComponent<sandwich_platting>().sausage_Plated && !sandwiches[count].GetComponent<sandwich_platting>().ketchup_added && !sandwiches[count].GetComponent<sandwich_platting>().mayo_added)
+            if (plates[i].GetComponent<platting_food>().plate_occupied && sandwiches[i].GetComponent<sandwich_platting>().sausage_Plated && !sandwiches[i].GetComponent<sandwich_platting>().ketchup_added && !sandwiches[i].GetComponent<sandwich_platting>().mayo_added)
             {
-                sandwiches[count].GetComponent<sandwich_platting>().ketchup_added = true;
-                sandwiches[count].GetComponent<sandwich_platting>().ketchupLayer.SetActive(true);
+                sandwiches[i].GetComponent<sandwich_platting>().ketchup_added = true;
+                sandwiches[i].GetComponent<sandwich_platting>().ketchupLayer.SetActive(true);
                 Debug.Log("happ");
                 // The tag number and the tag are set together, so the order check sees the same id
                 // as the tag.
                 GameManager.Instance.SandwichTagNumber = 1;
-                sandwiches[count].tag = "Sandwich1";
+                sandwiches[i].tag = "Sandwich1";
                 break;
             }
             
@@ -76,14 +76,14 @@ public class Ingrediants_Upgrade : MonoBehaviour {
     /// </summary>
     public void Mayo_Appearance()
     {
-        for (int count = 0; count < value; count++)
+        for (int i = 0; i < slotCount; i++)
         {
-            if (plates[count].GetComponent<platting_food>().plate_occupied && sandwiches[count].GetComponent<sandwich_platting>().sausage_Plated && !sandwiches[count].GetComponent<sandwich_platting>().mayo_added && !sandwiches[count].GetComponent<sandwich_platting>().ketchup_added)
+            if (plates[i].GetComponent<platting_food>().plate_occupied && sandwiches[i].GetComponent<sandwich_platting>().sausage_Plated && !sandwiches[i].GetComponent<sandwich_platting>().mayo_added && !sandwiches[i].GetComponent<sandwich_platting>().ketchup_added)
             {
-                sandwiches[count].GetComponent<sandwich_platting>().mayo_added = true;
-                sandwiches[count].GetComponent<sandwich_platting>().MayoLayer.SetActive(true);
+                sandwiches[i].GetComponent<sandwich_platting>().mayo_added = true;
+                sandwiches[i].GetComponent<sandwich_platting>().MayoLayer.SetActive(true);
                 GameManager.Instance.SandwichTagNumber = 2;
-                sandwiches[count].tag = "Sandwich2";
+                sandwiches[i].tag = "Sandwich2";
                 break;
             }
             
@@ -96,20 +96,20 @@ public class Ingrediants_Upgrade : MonoBehaviour {
     /// </summary>
     public void salad_Appearance()
     {
-        for (int count = 0; count < value; count++)
+        for (int i = 0; i < slotCount; i++)
         {
            
-            if (Burgerplates[count].GetComponent<platting_food>().plate_occupied && burger[count].GetComponent<burger_platting>().burger_bunPlated && burger[count].GetComponent<burger_platting>().kabab_Plated && !burger[count].GetComponent<burger_platting>().salad_added)
+            if (Burgerplates[i].GetComponent<platting_food>().plate_occupied && burger[i].GetComponent<burger_platting>().burger_bunPlated && burger[i].GetComponent<burger_platting>().kabab_Plated && !burger[i].GetComponent<burger_platting>().salad_added)
             {
-                burger[count].GetComponent<burger_platting>().salad_added = true;
-                burger[count].GetComponent<burger_platting>().SaladLayer.SetActive(true);
+                burger[i].GetComponent<burger_platting>().salad_added = true;
+                burger[i].GetComponent<burger_platting>().SaladLayer.SetActive(true);
                 GameManager.Instance.BurgerTagNumber = 14;
-                burger[count].tag = "Burger14";
-                burger[count].GetComponent<Image>().sprite = SaladBurger;
+                burger[i].tag = "Burger14";
+                burger[i].GetComponent<Image>().sprite = SaladBurger;
            
                 // The single-topping tag is set first, then combination may overwrite it when
                 // other toppings are already on.
-                combination(burger[count]);
+                combination(burger[i]);
                 
                 break;
             }
@@ -123,17 +123,17 @@ public class Ingrediants_Upgrade : MonoBehaviour {
     /// </summary>
     public void Tomato_Appearance ()
     {
-        for (int count = 0; count < value; count++)
+        for (int i = 0; i < slotCount; i++)
         {
-            if (Burgerplates[count].GetComponent<platting_food>().plate_occupied && burger[count].GetComponent<burger_platting>().burger_bunPlated && burger[count].GetComponent<burger_platting>().kabab_Plated && !burger[count].GetComponent<burger_platting>().tomato_added)
+            if (Burgerplates[i].GetComponent<platting_food>().plate_occupied && burger[i].GetComponent<burger_platting>().burger_bunPlated && burger[i].GetComponent<burger_platting>().kabab_Plated && !burger[i].GetComponent<burger_platting>().tomato_added)
             {
-                burger[count].GetComponent<burger_platting>().tomato_added = true;
-                burger[count].GetComponent<burger_platting>().tomatoLayer.SetActive(true);
+                burger[i].GetComponent<burger_platting>().tomato_added = true;
+                burger[i].GetComponent<burger_platting>().tomatoLayer.SetActive(true);
                 GameManager.Instance.BurgerTagNumber = 1;
-                burger[count].tag = "Burger1";
-                burger[count].GetComponent<Image>().sprite = TomatoBurger;
+                burger[i].tag = "Burger1";
+                burger[i].GetComponent<Image>().sprite = TomatoBurger;
               
-                combination(burger[count]);
+                combination(burger[i]);
                  
                     break;
             }
@@ -145,17 +145,17 @@ public class Ingrediants_Upgrade : MonoBehaviour {
     /// </summary>
     public void Onion_Appearance ()
     {
-        for (int count = 0; count < value; count++)
+        for (int i = 0; i < slotCount; i++)
         {
-            if (Burgerplates[count].GetComponent<platting_food>().plate_occupied && burger[count].GetComponent<burger_platting>().burger_bunPlated && burger[count].GetComponent<burger_platting>().kabab_Plated && !burger[count].GetComponent<burger_platting>().onion_added)
+            if (Burgerplates[i].GetComponent<platting_food>().plate_occupied && burger[i].GetComponent<burger_platting>().burger_bunPlated && burger[i].GetComponent<burger_platting>().kabab_Plated && !burger[i].GetComponent<burger_platting>().onion_added)
             {
-                burger[count].GetComponent<burger_platting>().onion_added = true;
-                burger[count].GetComponent<burger_platting>().onionLayer.SetActive(true);
+                burger[i].GetComponent<burger_platting>().onion_added = true;
+                burger[i].GetComponent<burger_platting>().onionLayer.SetActive(true);
                 GameManager.Instance.BurgerTagNumber = 2;
-                burger[count].tag = "Burger2";
-                burger[count].GetComponent<Image>().sprite = OnionBurger;
+                burger[i].tag = "Burger2";
+                burger[i].GetComponent<Image>().sprite = OnionBurger;
              
-                combination(burger[count]);
+                combination(burger[i]);
                
                     break;
             }
@@ -169,17 +169,17 @@ public class Ingrediants_Upgrade : MonoBehaviour {
     /// </summary>
     public void Cheese_Appearance()
     {
-        for (int count = 0; count < value; count++)
+        for (int i = 0; i < slotCount; i++)
         {
-            if (Burgerplates[count].GetComponent<platting_food>().plate_occupied && burger[count].GetComponent<burger_platting>().burger_bunPlated && burger[count].GetComponent<burger_platting>().kabab_Plated && !burger[count].GetComponent<burger_platting>().cheese_added)
+            if (Burgerplates[i].GetComponent<platting_food>().plate_occupied && burger[i].GetComponent<burger_platting>().burger_bunPlated && burger[i].GetComponent<burger_platting>().kabab_Plated && !burger[i].GetComponent<burger_platting>().cheese_added)
             {
-                burger[count].GetComponent<burger_platting>().cheese_added = true;
-                burger[count].GetComponent<burger_platting>().cheeseLayer.SetActive(true);
+                burger[i].GetComponent<burger_platting>().cheese_added = true;
+                burger[i].GetComponent<burger_platting>().cheeseLayer.SetActive(true);
                 GameManager.Instance.BurgerTagNumber = 3;
-                burger[count].tag = "Burger3";
-                burger[count].GetComponent<Image>().sprite = CheeseBurger;
+                burger[i].tag = "Burger3";
+                burger[i].GetComponent<Image>().sprite = CheeseBurger;
 
-                combination(burger[count]);
+                combination(burger[i]);
                     
                     break;
             }

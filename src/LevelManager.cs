@@ -283,13 +283,13 @@ public class LevelManager : MonoBehaviour {
         if (GameManager.Instance.CurrentLevel == 16 || GameManager.Instance.CurrentLevel == 17 || GameManager.Instance.CurrentLevel == 18 || GameManager.Instance.CurrentLevel == 19)
         {
             // Coins earned this level. Example: 150 coins at start and 230 now gives 80.
-            int value = SaveData.Instance.Coins -LevelCoins;
+            int earned = SaveData.Instance.Coins -LevelCoins;
             if (GameManager.Instance.Customer_count == TotalCustomers && GameManager.Instance.Customer_Backcount == 0)
             {
-                Debug.Log("level" + value + ": "+ GameManager.Instance.PrevCoins);
+                Debug.Log("level" + earned + ": "+ GameManager.Instance.PrevCoins);
                 
                 // PrevCoins lets coins kept from an earlier failed try count towards the target.
-                if (value >= TargetCoins || GameManager.Instance.PrevCoins >= TargetCoins)
+                if (earned >= TargetCoins || GameManager.Instance.PrevCoins >= TargetCoins)
                 {
                     Debug.Log("level complete");
                     Clear(CustomerData.instance.Customer_OrderType1);
@@ -312,7 +312,7 @@ public class LevelManager : MonoBehaviour {
                 // A failed coin level offers the add-customer button; with CustomerAdded set,
                 // Start reloads with three customers.
                 AddCustomerBtn.SetActive(true);
-                GameManager.Instance.PrevCoins = GameManager.Instance.PrevCoins + value;
+                GameManager.Instance.PrevCoins = GameManager.Instance.PrevCoins + earned;
             }
         }
     }

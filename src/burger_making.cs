@@ -26,16 +26,16 @@ public class burger_making : MonoBehaviour {
     /// </summary>
     public int UnlockedPlates()
     {
-        int Value = 0;
+        int count = 0;
         for (int i = 3; i < 6; i++)
         {
             if (SaveData.Instance.plates[i].Unlocked)
             {
                 platesSprite[i - 3].SetActive(false);
-                Value++;
+                count++;
             }
         }
-        return Value;
+        return count;
     }
     // Update is called once per frame
     void Update () {

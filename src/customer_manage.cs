@@ -36,7 +36,7 @@ public class customer_manage : MonoBehaviour
     public _CustomerPizzaHandler pizzaCustomer;
 
     public static customer_manage instance;
-    int someval;
+    int leavingSlot;
 
     // Start is called before the first frame update
     void Start()
@@ -159,7 +159,7 @@ public class customer_manage : MonoBehaviour
     /// </summary>
     public void MoveOut(int value)
     {
-        someval = value;
+        leavingSlot = value;
         LevelManager.instance.levelCheck();
         // The coroutine is started by its string name, which must match delayTime.
         StartCoroutine("delayTime");
@@ -381,7 +381,7 @@ public class customer_manage : MonoBehaviour
             // back with it.
             if (col.gameObject.CompareTag("ResetWall"))
             {
-                customer_handling.instance.reset_customer(this.gameObject, someval);
+                customer_handling.instance.reset_customer(this.gameObject, leavingSlot);
             }
         }
     }
@@ -391,21 +391,19 @@ public class customer_manage : MonoBehaviour
     /// A pizza matches when its topping count equals the recipe's and every recipe topping is among
     /// them. Example: recipe A, B accepts B, A and rejects A, A.
     /// </summary>
-    public bool VerifiedPizzaOrder(Pizza deliveriedPizza)
+    public bool VerifiedPizzaOrder(Pizza deliveredPizza)
     {
       // Takes the recipe from the first _CustomerPizzaHandler found under this customer, not from
       // the pizzaCustomer field.
       _CustomerPizzaHandler pizzaToDeliver = GetComponentInChildren<_CustomerPizzaHandler>();
-        if (deliveriedPizza.AddedToping.Count == pizzaToDeliver._pizzaRecipie.toppings.Length)
+        if (deliveredPizza.AddedToping.Count == pizzaToDeliver._pizzaRecipie.toppings.Length)
         {
-            int offset = 0;
             for (int i = 0; i < pizzaToDeliver._pizzaRecipie.toppings.Length; i++)
             {
-                if (! deliveriedPizza.AddedToping.Contains(pizzaToDeliver._pizzaRecipie.toppings[i]))
+                if (! deliveredPizza.AddedToping.Contains(pizzaToDeliver._pizzaRecipie.toppings[i]))
                 {
                     return false;
                 }
-                offset++;
             }
             return true;
         }

@@ -8,7 +8,7 @@ using UnityEngine;
 public class juicer_work : MonoBehaviour
 {
     public GameObject[] glasses;
-    int value;
+    int glassCount;
     public Transform positionstore;
     public float JuiceTimer;
 
@@ -22,7 +22,7 @@ public class juicer_work : MonoBehaviour
             instance = this;
         }
 
-        value = GlassUnlocked();
+        glassCount = GlassUnlocked();
         StartCoroutine("glass_working");
     }
 
@@ -38,11 +38,11 @@ public class juicer_work : MonoBehaviour
             if (SaveData.Instance.Grade[0].Unlocked)
             {
                 glasses[i].SetActive(true);
-                value++;
+                glassCount++;
             }
         }
 
-        return value + 1;
+        return glassCount + 1;
     }
     private void FixedUpdate()
     {
@@ -56,7 +56,7 @@ public class juicer_work : MonoBehaviour
     /// </summary>
     IEnumerator glass_working()
     {
-        for (int i = 0; i < value; i++)
+        for (int i = 0; i < glassCount; i++)
         {
             yield return new WaitForSeconds(2);
 

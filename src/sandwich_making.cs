@@ -40,17 +40,17 @@ public class sandwich_making : MonoBehaviour
     public int UnlockedPlates()
     {
 
-        int val = 0;
+        int count = 0;
         for (int i = 0; i < 3; i++)
         {
             if (SaveData.Instance.plates[i].Unlocked == true)
             {
                 Debug.Log("plate name: " + SaveData.Instance.plates[i].Name + "unlocked : " + SaveData.Instance.plates[i].Unlocked);
                 platesSprite[i].SetActive(false);
-                val++;
+                count++;
             }
         }
-        return val;
+        return count;
     }
     // Update is called once per frame
     void Update()
