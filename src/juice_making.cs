@@ -63,7 +63,7 @@ public class juice_making : MonoBehaviour
             }
         }
 
-        // Draggable is set from waiting on every frame, so enabling it anywhere else lasts at most
+        // DragWork is set from waiting on every frame, so enabling it anywhere else lasts at most
         // one frame.
         if (waiting == true)
         {
