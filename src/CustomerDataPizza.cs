@@ -132,7 +132,7 @@ public class CustomerDataPizza : MonoBehaviour
             {
                 if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                 {
-                    return true; ;
+                    return true;
                 }
             }
             return false;
@@ -163,7 +163,7 @@ public class CustomerDataPizza : MonoBehaviour
                 {
                     if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                     {
-                        return true; ;
+                        return true;
                     }
                 }
             }
@@ -188,7 +188,7 @@ public class CustomerDataPizza : MonoBehaviour
                 {
                     if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                     {
-                        return true; ;
+                        return true;
                     }
                 }
             }
@@ -213,7 +213,7 @@ public class CustomerDataPizza : MonoBehaviour
                 {
                     if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                     {
-                        return true; ;
+                        return true;
                     }
                 }
             }
@@ -225,7 +225,7 @@ public class CustomerDataPizza : MonoBehaviour
                     {
                         if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                     if (LevelManagerPizza.instance.chicken == Manager.chicken_order && LevelManagerPizza.instance.chicken == true)
@@ -279,20 +279,20 @@ public class CustomerDataPizza : MonoBehaviour
                 {
                     if (LevelManagerPizza.instance.chicken == Manager.chicken_order && LevelManagerPizza.instance.chicken == true)
                     {
-                        return true; ;
+                        return true;
                     }
                     for (int j = 0; j < LevelManagerPizza.instance.sandwich_order.Length; j++)
                     {
                         if (LevelManagerPizza.instance.sandwich_order[j] == Manager.sandwich_order[j] && LevelManagerPizza.instance.sandwich_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                     for (int j = 0; j < LevelManagerPizza.instance.burger_order.Length; j++)
                     {
                         if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                 }
@@ -308,14 +308,14 @@ public class CustomerDataPizza : MonoBehaviour
                     {
                         if (LevelManagerPizza.instance.sandwich_order[j] == Manager.sandwich_order[j] && LevelManagerPizza.instance.sandwich_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                     for (int j = 0; j < LevelManagerPizza.instance.burger_order.Length; j++)
                     {
                         if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
 
@@ -333,7 +333,7 @@ public class CustomerDataPizza : MonoBehaviour
                         {
                             if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                             {
-                                return true; ;
+                                return true;
                             }
                         }
                         if (LevelManagerPizza.instance.chicken == Manager.chicken_order && LevelManagerPizza.instance.chicken == true)
@@ -377,20 +377,20 @@ public class CustomerDataPizza : MonoBehaviour
                 {
                     if (LevelManagerPizza.instance.Fries == Manager.fries_order && LevelManagerPizza.instance.Fries == true)
                     {
-                        return true; ;
+                        return true;
                     }
                     for (int j = 0; j < LevelManagerPizza.instance.sandwich_order.Length; j++)
                     {
                         if (LevelManagerPizza.instance.sandwich_order[j] == Manager.sandwich_order[j] && LevelManagerPizza.instance.sandwich_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                     for (int j = 0; j < LevelManagerPizza.instance.burger_order.Length; j++)
                     {
                         if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                 }
@@ -398,20 +398,20 @@ public class CustomerDataPizza : MonoBehaviour
                 {
                     if (LevelManagerPizza.instance.chicken == Manager.chicken_order && LevelManagerPizza.instance.chicken == true)
                     {
-                        return true; ;
+                        return true;
                     }
                     for (int j = 0; j < LevelManagerPizza.instance.sandwich_order.Length; j++)
                     {
                         if (LevelManagerPizza.instance.sandwich_order[j] == Manager.sandwich_order[j] && LevelManagerPizza.instance.sandwich_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                     for (int j = 0; j < LevelManagerPizza.instance.burger_order.Length; j++)
                     {
                         if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                 }
@@ -428,7 +428,7 @@ public class CustomerDataPizza : MonoBehaviour
                         {
                             if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                             {
-                                return true; ;
+                                return true;
                             }
                         }
                         if (LevelManagerPizza.instance.chicken == Manager.chicken_order && LevelManagerPizza.instance.chicken == true)
@@ -446,7 +446,7 @@ public class CustomerDataPizza : MonoBehaviour
                         if (LevelManagerPizza.instance.Fries == Manager.fries_order && LevelManagerPizza.instance.Fries == true)
                         {
 
-                            return true; ;
+                            return true;
                         }
                         for (int j = 0; j < LevelManagerPizza.instance.sandwich_order.Length; j++)
                         {
@@ -471,20 +471,20 @@ public class CustomerDataPizza : MonoBehaviour
                 {
                     if (LevelManagerPizza.instance.coke == Manager.coke_order && LevelManagerPizza.instance.coke == true)
                     {
-                        return true; ;
+                        return true;
                     }
                     for (int j = 0; j < LevelManagerPizza.instance.sandwich_order.Length; j++)
                     {
                         if (LevelManagerPizza.instance.sandwich_order[j] == Manager.sandwich_order[j] && LevelManagerPizza.instance.sandwich_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                     for (int j = 0; j < LevelManagerPizza.instance.burger_order.Length; j++)
                     {
                         if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                 }
@@ -492,20 +492,20 @@ public class CustomerDataPizza : MonoBehaviour
                 {
                     if (LevelManagerPizza.instance.Fries == Manager.fries_order && LevelManagerPizza.instance.Fries == true)
                     {
-                        return true; ;
+                        return true;
                     }
                     for (int j = 0; j < LevelManagerPizza.instance.sandwich_order.Length; j++)
                     {
                         if (LevelManagerPizza.instance.sandwich_order[j] == Manager.sandwich_order[j] && LevelManagerPizza.instance.sandwich_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                     for (int j = 0; j < LevelManagerPizza.instance.burger_order.Length; j++)
                     {
                         if (LevelManagerPizza.instance.burger_order[j] == Manager.burger_order[j] && LevelManagerPizza.instance.burger_order[j] == true)
                         {
-                            return true; ;
+                            return true;
                         }
                     }
                 }

@@ -56,7 +56,7 @@ public class juice_makingPizza : MonoBehaviour {
 
             }
         }
-        // Draggable is switched on or off every frame from waiting, so dragging is possible only
+        // DragWork is switched on or off every frame from waiting, so dragging is possible only
         // while a filled glass waits to be served.
         if (waiting)
         {
