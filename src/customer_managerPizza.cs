@@ -56,7 +56,7 @@ public class customer_managerPizza : MonoBehaviour
 
     // Update is called once per frame
 
-    int someval;
+    int leavingSlot;
 
     void Update()
     {
@@ -153,9 +153,9 @@ public class customer_managerPizza : MonoBehaviour
     public void MoveOut(int value)
     {
 
-        // The slot is kept in someval so the ResetWall trigger can hand it to reset_customer once
-        // the customer has left.
-        someval = value;
+        // The slot is kept in leavingSlot so the ResetWall trigger can hand it to reset_customer
+        // once the customer has left.
+        leavingSlot = value;
         LevelManagerPizza.instance.levelCheck();       
         StartCoroutine("delayTime");
         
@@ -404,10 +404,10 @@ public class customer_managerPizza : MonoBehaviour
             }
 
             // The wall is reached after the walk-out tween, and hitting it recycles this customer
-            // and frees slot someval.
+            // and frees slot leavingSlot.
             if (col.gameObject.CompareTag("ResetWall"))
             {
-                customer_handlingPizza.instance.reset_customer( this.gameObject,someval);
+                customer_handlingPizza.instance.reset_customer( this.gameObject,leavingSlot);
 
             }
 
@@ -417,17 +417,15 @@ public class customer_managerPizza : MonoBehaviour
     /// A pizza matches when it has exactly the recipe's number of toppings and contains every
     /// recipe topping. Duplicates in AddedToping can still pass if the counts line up.
     /// </summary>
-    public bool VerifiedPizzaOrder(Pizza deliveriedPizza)
+    public bool VerifiedPizzaOrder(Pizza deliveredPizza)
     {
         _CustomerPizzaHandler pizzaOrderHandler = GetComponentInChildren<_CustomerPizzaHandler>();
-        if (deliveriedPizza.AddedToping.Count == pizzaOrderHandler._pizzaRecipie.toppings.Length)
+        if (deliveredPizza.AddedToping.Count == pizzaOrderHandler._pizzaRecipie.toppings.Length)
         {
-            int count = 0;
             foreach (Topping top in pizzaOrderHandler._pizzaRecipie.toppings)
             {
-                if (!deliveriedPizza.AddedToping.Contains(top))
+                if (!deliveredPizza.AddedToping.Contains(top))
                 { return false; }
-                count++;
             }
 
             // The order bubble is hidden by setting its alpha to 0.

@@ -10,7 +10,6 @@ using UnityEngine;
 public class juicer_workPizza : MonoBehaviour {
     
     public GameObject[] glasses;
-    int value;
 
     public Transform positionstore;
     public float JuiceTimer;

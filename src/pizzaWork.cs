@@ -18,7 +18,6 @@ public class pizzaWork : MonoBehaviour
     public static pizzaWork instance;
     public GameObject[] Stoves_locks;
     public GameObject[] Lights_stove;
-    int value1;
     private void Awake()
     {
         
@@ -55,7 +54,6 @@ public class pizzaWork : MonoBehaviour
             t1.SetActive(true);
             pizza_gp = false;
         }
-        value1 = 3;
     }
 
     // Update is called once per frame
