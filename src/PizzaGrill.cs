@@ -52,19 +52,13 @@ public class PizzaGrill : MonoBehaviour
     /// </summary>
     public void NewStoveData()
     {
-        List<Pizza_Stove> grillstove = new List<Pizza_Stove>();
-        // This copies the reference, not the list, so the loop edits New_Stoved in place; buyBtn
-        // is assigned to itself.
-        grillstove = New_Stoved;
         for (int l = 0; l < New_Stoved.Count && l < SaveData.Instance.PizzaStove.Count; l++)
         {
-            grillstove[l].Name = SaveData.Instance.PizzaStove[l].Name;
-            grillstove[l].Coin_Price = SaveData.Instance.PizzaStove[l].Coin_Price;
-            grillstove[l].Gems_Price = SaveData.Instance.PizzaStove[l].Gems_Price;
-            grillstove[l].Unlocked = SaveData.Instance.PizzaStove[l].Unlocked;
-            grillstove[l].buyBtn = New_Stoved[l].buyBtn;
+            New_Stoved[l].Name = SaveData.Instance.PizzaStove[l].Name;
+            New_Stoved[l].Coin_Price = SaveData.Instance.PizzaStove[l].Coin_Price;
+            New_Stoved[l].Gems_Price = SaveData.Instance.PizzaStove[l].Gems_Price;
+            New_Stoved[l].Unlocked = SaveData.Instance.PizzaStove[l].Unlocked;
         }
-        New_Stoved = grillstove;
     }   
     public void ImageDataNew()
     {

@@ -56,17 +56,13 @@ public class ToppingUpgrade : MonoBehaviour
     /// </summary>
     public void LoadGenericData()
     { 
-        List<Ingredients> temp = new List<Ingredients>();
-        temp = this.Generic;
         for (int i = 0; i < Generic.Count && i < SaveData.Instance.Pizza.Count; i++)
         {
-            temp[i].Name = SaveData.Instance.Pizza[i].Name;
-            temp[i].Coin_Price = SaveData.Instance.Pizza[i].Coin_Price;
-            temp[i].Gems_Price = SaveData.Instance.Pizza[i].Gems_Price;
-            temp[i].Unlocked = SaveData.Instance.Pizza[i].Unlocked;
-            temp[i].buyBtn = Generic[i].buyBtn;
+            Generic[i].Name = SaveData.Instance.Pizza[i].Name;
+            Generic[i].Coin_Price = SaveData.Instance.Pizza[i].Coin_Price;
+            Generic[i].Gems_Price = SaveData.Instance.Pizza[i].Gems_Price;
+            Generic[i].Unlocked = SaveData.Instance.Pizza[i].Unlocked;
         }
-        Generic = temp;
     }
 
     /// <summary>
