@@ -58,23 +58,17 @@ public class CoffeeDispenser : MonoBehaviour
     {
 
 
-        List<CoffeeMachine> oldList = new List<CoffeeMachine>();
-        // oldList now points at Despenser itself, so the loop overwrites the inspector entries in
-        // place. Button references stay the scene's own.
-        oldList = Despenser;
         for (int i = 0; i < Despenser.Count && i < SaveData.Instance.CofMachine.Count; i++){
-            oldList[i].Name = SaveData.Instance.CofMachine[i].Name;
-            oldList[i].Coin_Price = SaveData.Instance.CofMachine[i].Coin_Price;
-            oldList[i].Gems_Price = SaveData.Instance.CofMachine[i].Gems_Price;
-            oldList[i].Unlocked = SaveData.Instance.CofMachine[i].Unlocked;
-            oldList[i].buyBtn = Despenser[i].buyBtn;
+            Despenser[i].Name = SaveData.Instance.CofMachine[i].Name;
+            Despenser[i].Coin_Price = SaveData.Instance.CofMachine[i].Coin_Price;
+            Despenser[i].Gems_Price = SaveData.Instance.CofMachine[i].Gems_Price;
+            Despenser[i].Unlocked = SaveData.Instance.CofMachine[i].Unlocked;
 
         }
         // Only entry 0 carries the isCoffeeMachine flag from the save.
         for (int i = 0; i < 1; i++){
-            oldList[i].isCoffeeMachine = SaveData.Instance.CofMachine[i].isCoffeeMachine;
+            Despenser[i].isCoffeeMachine = SaveData.Instance.CofMachine[i].isCoffeeMachine;
         } 
-        Despenser = oldList;
 
     }
 

@@ -47,25 +47,21 @@ public class CoffeeUpgrade : MonoBehaviour
         }
     }
     /// <summary>
-    /// oldList is the same list as CoffeShopUpgrade, so the saved values are written into the
-    /// inspector entries. Entries past the end of a shorter saved list keep their scene values.
+    /// Writes the saved values into the inspector entries. Entries past the end of a shorter saved
+    /// list keep their scene values.
     /// </summary>
     public void LoadGenericData()
     {
 
-        List<UpGradeCoffeeShop> oldList = new List<UpGradeCoffeeShop>();
-        oldList = CoffeShopUpgrade;
 
         for (int i = 0; i < CoffeShopUpgrade.Count && i < SaveData.Instance.UpgradeCoffee.Count; i++)
         {
-            oldList[i].Name = SaveData.Instance.UpgradeCoffee[i].Name;
-            oldList[i].Coin_Price = SaveData.Instance.UpgradeCoffee[i].Coin_Price;
-            oldList[i].Gems_Price = SaveData.Instance.UpgradeCoffee[i].Gems_Price;
-            oldList[i].Unlocked = SaveData.Instance.UpgradeCoffee[i].Unlocked;
-            oldList[i].buyBtn = CoffeShopUpgrade[i].buyBtn;
+            CoffeShopUpgrade[i].Name = SaveData.Instance.UpgradeCoffee[i].Name;
+            CoffeShopUpgrade[i].Coin_Price = SaveData.Instance.UpgradeCoffee[i].Coin_Price;
+            CoffeShopUpgrade[i].Gems_Price = SaveData.Instance.UpgradeCoffee[i].Gems_Price;
+            CoffeShopUpgrade[i].Unlocked = SaveData.Instance.UpgradeCoffee[i].Unlocked;
 
         }
-        CoffeShopUpgrade = oldList;
 
     }
 

@@ -40,26 +40,22 @@ public class CupCake : MonoBehaviour
         }
     }
     /// <summary>
-    /// Overwrites the inspector entries in place, since oldList aliases CakeTrayData. Entries past
-    /// the end of a shorter saved list keep their scene values.
+    /// Overwrites the inspector entries in place. Entries past the end of a shorter saved list keep
+    /// their scene values.
     /// </summary>
     public void NewStoveData()
     {
-        List<CakeTray> oldList = new List<CakeTray>();
-        oldList = CakeTrayData;
         for (int i = 0; i < CakeTrayData.Count && i < SaveData.Instance.Caketray.Count; i++){
-            oldList[i].Name = SaveData.Instance.Caketray[i].Name;
-            oldList[i].Coin_Price = SaveData.Instance.Caketray[i].Coin_Price;
-            oldList[i].Gems_Price = SaveData.Instance.Caketray[i].Gems_Price;
-            oldList[i].Unlocked = SaveData.Instance.Caketray[i].Unlocked;
-            oldList[i].buyBtn = CakeTrayData[i].buyBtn;
+            CakeTrayData[i].Name = SaveData.Instance.Caketray[i].Name;
+            CakeTrayData[i].Coin_Price = SaveData.Instance.Caketray[i].Coin_Price;
+            CakeTrayData[i].Gems_Price = SaveData.Instance.Caketray[i].Gems_Price;
+            CakeTrayData[i].Unlocked = SaveData.Instance.Caketray[i].Unlocked;
 
         }
         // The isCakeTary flag is restored for entry 0 only.
         for (int i = 0; i < 1; i++){
-            oldList[i].isCakeTary = SaveData.Instance.Caketray[i].isCakeTary;
+            CakeTrayData[i].isCakeTary = SaveData.Instance.Caketray[i].isCakeTary;
         } 
-        CakeTrayData = oldList;
 
     }
 

@@ -45,26 +45,22 @@ public class DonutFrayer : MonoBehaviour
         }
     }
     /// <summary>
-    /// Pulls saved fields into DonutData by index. oldList is DonutData, not a copy. Entries past
-    /// the end of a shorter save keep their scene values.
+    /// Pulls saved fields into DonutData by index. Entries past the end of a shorter save keep
+    /// their scene values.
     /// </summary>
     public void NewStoveData()
     {
 
-        List<DonutFryer> oldList = new List<DonutFryer>();
-        oldList = DonutData;
         for (int i = 0; i < DonutData.Count && i < SaveData.Instance.Donutfryer.Count; i++){
-            oldList[i].Name = SaveData.Instance.Donutfryer[i].Name;
-            oldList[i].Coin_Price = SaveData.Instance.Donutfryer[i].Coin_Price;
-            oldList[i].Gems_Price = SaveData.Instance.Donutfryer[i].Gems_Price;
-            oldList[i].Unlocked = SaveData.Instance.Donutfryer[i].Unlocked;
-            oldList[i].buyBtn = DonutData[i].buyBtn;
+            DonutData[i].Name = SaveData.Instance.Donutfryer[i].Name;
+            DonutData[i].Coin_Price = SaveData.Instance.Donutfryer[i].Coin_Price;
+            DonutData[i].Gems_Price = SaveData.Instance.Donutfryer[i].Gems_Price;
+            DonutData[i].Unlocked = SaveData.Instance.Donutfryer[i].Unlocked;
         }
         // Only the first fryer's isDonut flag is restored.
         for (int i = 0; i < 1; i++){
-            oldList[i].isDonut = SaveData.Instance.Donutfryer[i].isDonut;
+            DonutData[i].isDonut = SaveData.Instance.Donutfryer[i].isDonut;
         }
-        DonutData = oldList;
 
     }
     public void ImageDataNew()

@@ -37,26 +37,22 @@ public class DonutPlate : MonoBehaviour
         }
     }
     /// <summary>
-    /// Since oldList aliases DonutPlateData, saved values land directly in the inspector entries.
-    /// Scene entries past the end of a shorter saved list keep their scene values.
+    /// Saved values land directly in the inspector entries. Scene entries past the end of a
+    /// shorter saved list keep their scene values.
     /// </summary>
     public void NewStoveData()
     {
 
-        List<DonutPlates> oldList = new List<DonutPlates>();
-        oldList = DonutPlateData;
         for (int i = 0; i < DonutPlateData.Count && i < SaveData.Instance.donutplates.Count; i++){
-            oldList[i].Name = SaveData.Instance.donutplates[i].Name;
-            oldList[i].Coin_Price = SaveData.Instance.donutplates[i].Coin_Price;
-            oldList[i].Gems_Price = SaveData.Instance.donutplates[i].Gems_Price;
-            oldList[i].Unlocked = SaveData.Instance.donutplates[i].Unlocked;
-            oldList[i].buyBtn = DonutPlateData[i].buyBtn;
+            DonutPlateData[i].Name = SaveData.Instance.donutplates[i].Name;
+            DonutPlateData[i].Coin_Price = SaveData.Instance.donutplates[i].Coin_Price;
+            DonutPlateData[i].Gems_Price = SaveData.Instance.donutplates[i].Gems_Price;
+            DonutPlateData[i].Unlocked = SaveData.Instance.donutplates[i].Unlocked;
         }
         // isDonutPlates is restored for the first plate only.
         for (int i = 0; i < 1; i++){
-            oldList[i].isDonutPlates = SaveData.Instance.donutplates[i].isDonutPlates;
+            DonutPlateData[i].isDonutPlates = SaveData.Instance.donutplates[i].isDonutPlates;
         }
-        DonutPlateData = oldList;
 
     }
 

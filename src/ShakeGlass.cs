@@ -55,18 +55,15 @@ public class ShakeGlass : MonoBehaviour
     /// </summary>
     public void NewStoveData()
     {
-        List<ShakeTray> temp = new List<ShakeTray>();
-        temp = this.ShakeData;
 
 
         for (int i = 0; i < ShakeData.Count && i < SaveData.Instance.Shaketray.Count; i++)
         {
         
-            temp[i].Name = SaveData.Instance.Shaketray[i].Name;             
-            temp[i].Coin_Price = SaveData.Instance.Shaketray[i].Coin_Price;
-            temp[i].Gems_Price = SaveData.Instance.Shaketray[i].Gems_Price;
-            temp[i].Unlocked = SaveData.Instance.Shaketray[i].Unlocked;      
-            temp[i].buyBtn = ShakeData[i].buyBtn;
+            ShakeData[i].Name = SaveData.Instance.Shaketray[i].Name;             
+            ShakeData[i].Coin_Price = SaveData.Instance.Shaketray[i].Coin_Price;
+            ShakeData[i].Gems_Price = SaveData.Instance.Shaketray[i].Gems_Price;
+            ShakeData[i].Unlocked = SaveData.Instance.Shaketray[i].Unlocked;      
            
         }
 
@@ -74,11 +71,10 @@ public class ShakeGlass : MonoBehaviour
         for (int i = 0; i < 1; i++)
         {
             
-            temp[i].isShake = SaveData.Instance.Shaketray[i].isShake;
+            ShakeData[i].isShake = SaveData.Instance.Shaketray[i].isShake;
 
         }
 
-        ShakeData = temp;
     }
 
     public void UpdateStore()
