@@ -54,13 +54,13 @@ public class CoffeeMaking : MonoBehaviour
                 timer.fillAmount = 0f;
                 particle.SetActive(false);
                 this.gameObject.GetComponent<Image>().sprite = fill_glass;
-                // Setting waiting enables Draggable below, so only a full glass can be dragged.
+                // Setting waiting enables DragWork below, so only a full glass can be dragged.
                 waiting = true;
                 iTween.MoveTo(this.gameObject, iTween.Hash("x", glass_position.transform.position.x, "y", glass_position.transform.position.y, "z", glass_position.transform.position.z, "time", 0.5f, "easetype", iTween.EaseType.linear,"oncomplete","addDrag"));
             }
 
         }
-        // Draggable is set from waiting on every frame, so this is the only place that decides
+        // DragWork is set from waiting on every frame, so this is the only place that decides
         // whether the glass can be dragged.
         if(waiting==true)
         {

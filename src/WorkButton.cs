@@ -30,7 +30,6 @@ public class WorkButton : MonoBehaviour
     private int ShakeValue;
     public static WorkButton instance;
 
-    private int value1;
     /// <summary>
     /// The first instance wins; later ones keep working but never replace the static reference.
     /// </summary>
@@ -110,7 +109,7 @@ public class WorkButton : MonoBehaviour
         }
         // Only the first fryervalue slots are searched. If all are busy, nothing spawns and
         // Donut_tray is unchanged.
-        for (int i = 0; i < (fryervalue); i++){
+        for (int i = 0; i < fryervalue; i++){
 
             if (!stove1[i].GetComponent<Donut_making>().DonutTray){//if the donut making stove is free .. we show a donut on the first available one
 
@@ -138,19 +137,19 @@ public class WorkButton : MonoBehaviour
         donut.GetComponent<Donut_working>().DonutPlated = false;
         donut.GetComponent<Donut_working>().ChocklateTopping = false;
         donut.GetComponent<Donut_working>().StawTopping = false;
-        if ((donut).name == "D1") {
+        if (donut.name == "D1") {
             Donut_making.instance.plates[0].GetComponent<platting_food>().plate_occupied = false;
             donut.transform.position = Donut_making.instance.plates[0].transform.position;
         }
-        if ((donut).name == "D2") {
+        if (donut.name == "D2") {
             Donut_making.instance.plates[1].GetComponent<platting_food>().plate_occupied = false;
             donut.transform.position = Donut_making.instance.plates[1].transform.position;
         }
-        if ((donut).name == "D3") {
+        if (donut.name == "D3") {
             Donut_making.instance.plates[2].GetComponent<platting_food>().plate_occupied = false;
             donut.transform.position = Donut_making.instance.plates[2].transform.position;
         }
-        if ((donut).name == "D4") {
+        if (donut.name == "D4") {
             Donut_making.instance.plates[3].GetComponent<platting_food>().plate_occupied = false;
             donut.transform.position = Donut_making.instance.plates[3].transform.position;
         }
@@ -167,7 +166,7 @@ public class WorkButton : MonoBehaviour
             t10.SetActive(true);
             dount_gp_1 = false;
         }
-        // The stove1 entries searched here need ShakeMaking, Image, BoxCollider and Draggable
+        // The stove1 entries searched here need ShakeMaking, Image, BoxCollider and DragWork
         // components.
         for (int i = 0; i < ShakeValue; i++){
             if (!stove1[i].GetComponent<ShakeMaking>().ShakePlated){//if Shakes plate is false
