@@ -10,7 +10,6 @@ public class Cake_Making : MonoBehaviour
 {
     public GameObject t6, t7;
     public bool Cake;
-    int value1;
     public bool CakeInOven,CakeTray;
     public Transform CakePositions;
     Vector3 position;
@@ -81,16 +80,16 @@ public class Cake_Making : MonoBehaviour
     /// </summary>
     public int UnlockedCakeTray()
     {
-        int a = 1;
+        int count = 1;
         for (int i = 1; i < SaveData.Instance.Caketray.Count; i++)
         {
             if (SaveData.Instance.Caketray[i].Unlocked)
             {
-                a++;
+                count++;
             }
         }
 
-        return a;
+        return count;
     }
     
 

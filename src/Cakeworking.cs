@@ -6,7 +6,7 @@ public class Cakeworking : MonoBehaviour
     public GameObject t5, t6;
     public GameObject[] cake;
     public static Cakeworking instance;
-    int value1;
+    int cakeCount;
     public GameObject Oven;
     public Sprite EmptynOven;
     public bool OvenOccupied;
@@ -20,7 +20,7 @@ public class Cakeworking : MonoBehaviour
             instance = this;
         }
 
-        value1 = cake.Length;
+        cakeCount = cake.Length;
     }
 
     // Update is called once per frame
@@ -43,7 +43,7 @@ public class Cakeworking : MonoBehaviour
         }
         // Only the first cake not already in the oven starts baking, and nothing starts while the
         // oven is occupied.
-        for (int i = 0; i < value1; i++)
+        for (int i = 0; i < cakeCount; i++)
         {
             if (!cake[i].GetComponent<Cake_Making>().CakeInOven && !OvenOccupied)
             {

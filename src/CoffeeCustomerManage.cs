@@ -163,12 +163,12 @@ public class CoffeeCustomerManage : MonoBehaviour
         countedBand = -1;
         iTween.Stop(this.gameObject);
     }
-    int someval;
+    int leavingSlot;
     public void MoveOut(int value)
     {
         // The spot index is kept for the ResetWall trigger, which frees the spot. Leaving does not
         // free it by itself.
-        someval = value;
+        leavingSlot = value;
         LevelManager_Coffee.instance.levelCheck();
         StartCoroutine("delayTime");        
     }
@@ -370,7 +370,7 @@ public class CoffeeCustomerManage : MonoBehaviour
             // MoveOut.
             if(col.gameObject.CompareTag("ResetWall"))
             {
-                Coffeecustomerhandling.instance.reset_customer(this.gameObject,someval);
+                Coffeecustomerhandling.instance.reset_customer(this.gameObject,leavingSlot);
                 
             }
         }

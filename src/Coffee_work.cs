@@ -8,7 +8,7 @@ using UnityEngine;
 public class Coffee_work : MonoBehaviour
 {
     public GameObject[] glasses;
-    int value;
+    int glassCount;
     public Transform positionstore;
     public float JuiceTimer;
     public GameObject[] items_Coffee;
@@ -20,14 +20,14 @@ public class Coffee_work : MonoBehaviour
         {
             instance = this;
         }
-        value = GlassUnlocked();
+        glassCount = GlassUnlocked();
         StartCoroutine("glass_working");
 
     }
 
     /// <summary>
     /// Glasses from index 1 upward all depend on the same unlock flag, so it is all or none. With 3
-    /// glasses unlocked, value becomes 2 here and the method returns 3, which counts glass 0.
+    /// glasses unlocked, glassCount becomes 2 here and the method returns 3, which counts glass 0.
     /// </summary>
     public int GlassUnlocked()
     {
@@ -37,10 +37,10 @@ public class Coffee_work : MonoBehaviour
             if (SaveData.Instance.CofMachine[0].Unlocked == true)
             {
                 glasses[i].SetActive(true);
-                value = value + 1;
+                glassCount = glassCount + 1;
             }
         }
-        return value + 1;
+        return glassCount + 1;
     }
 
     void FixedUpdate()
@@ -53,7 +53,7 @@ public class Coffee_work : MonoBehaviour
 
         // Runs once over the glasses, 2 s apart. A glass that is full or was just given away is
         // skipped and not placed again by this loop.
-        for (int i = 0; i < value; i++)
+        for (int i = 0; i < glassCount; i++)
         {
 
             yield return new WaitForSeconds(2f);

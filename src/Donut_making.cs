@@ -48,13 +48,13 @@ public class Donut_making : MonoBehaviour {
 	/// </summary>
 	public int UnlockedPlates()
 	{
-		int plates = 1;
+		int count = 1;
 		for (int i = 1; i < SaveData.Instance.donutplates.Count; i++) {
 			if (SaveData.Instance.donutplates [i].Unlocked) {
-				plates++;
+				count++;
 			}
 		}
-		return plates;
+		return count;
 	}
 
 

@@ -11,8 +11,8 @@ public class Toppings : MonoBehaviour {
 	public GameObject[] plates;
 	public GameObject[] Cake;
 	
-	private int value;
-	private int Cakevalue;
+	private int donutCount;
+	private int cakeCount;
 	
 	public Sprite StrawberryDonut;
 	public Sprite ChocklateDonut;
@@ -22,8 +22,8 @@ public class Toppings : MonoBehaviour {
 	void Start () {
 		
 		// Donut loops use the NewDonuts length, so plates must have at least as many entries.
-		value = NewDonuts.Length;
-		Cakevalue = Cake.Length;
+		donutCount = NewDonuts.Length;
+		cakeCount = Cake.Length;
 
 	}
 	
@@ -35,7 +35,7 @@ public class Toppings : MonoBehaviour {
 	
 	public void StrawberryTopping_Appearance()
 	{		
-			for (int i = 0; i < value; i++) {
+			for (int i = 0; i < donutCount; i++) {
 				// Each plated donut takes only one topping, strawberry or chocolate.
 				if (plates [i].GetComponent<platting_food> ().plate_occupied && NewDonuts [i].GetComponent<Donut_working> ().DonutPlated && !NewDonuts [i].GetComponent<Donut_working> ().StawTopping && !NewDonuts [i].GetComponent<Donut_working> ().ChocklateTopping) {
 					NewDonuts [i].GetComponent<Donut_working> ().StawTopping = true;
@@ -52,7 +52,7 @@ public class Toppings : MonoBehaviour {
 	public void ChocklateTopping_Appearance()
 	{
 		
-		for (int i=0;i<value;i++) {
+		for (int i=0;i<donutCount;i++) {
 			if (plates [i].GetComponent<platting_food> ().plate_occupied && NewDonuts [i].GetComponent<Donut_working> ().DonutPlated && !NewDonuts [i].GetComponent<Donut_working> ().StawTopping && !NewDonuts [i].GetComponent<Donut_working> ().ChocklateTopping) {
 				NewDonuts [i].GetComponent<Donut_working> ().ChocklateTopping = true;
 				NewDonuts [i].GetComponent<Image> ().sprite = ChocklateDonut;
@@ -68,7 +68,7 @@ public class Toppings : MonoBehaviour {
 	public void CreamCakeTopping_Appearance()
 	{
 		
-		for (int i=0;i<Cakevalue;i++) {
+		for (int i=0;i<cakeCount;i++) {
 			// Cream goes only on a plain plated cake.
 			if (Cake [i].GetComponent<CakePlatting> ().CakePlated && !Cake [i].GetComponent<CakePlatting> ().CreamTopping && !Cake [i].GetComponent<CakePlatting> ().CherryTopping) {
 				Cake [i].GetComponent<CakePlatting> ().CreamTopping = true;
@@ -85,7 +85,7 @@ public class Toppings : MonoBehaviour {
 	public void CherryCakeTopping_Appearance()
 	{
 		
-		for (int i=0;i<Cakevalue;i++) {
+		for (int i=0;i<cakeCount;i++) {
 			// Cherry needs cream first, so a cake goes plain, then "Cake1", then "Cake2".
 			if (Cake [i].GetComponent<CakePlatting> ().CakePlated && Cake [i].GetComponent<CakePlatting> ().CreamTopping && !Cake [i].GetComponent<CakePlatting> ().CherryTopping) {
 				
