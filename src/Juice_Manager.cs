@@ -57,28 +57,24 @@ public class Juice_Manager : MonoBehaviour
     }
 
     /// <summary>
-    /// Copies name, price, unlock state and image from the save by index. oldList is mixer itself,
-    /// and entries past the end of a shorter save keep their scene values.
+    /// Copies name, price, unlock state and image from the save by index. Entries past the end of
+    /// a shorter save keep their scene values.
     /// </summary>
     public void LoadJuiceData()
     {
 
-        List<Juicer> oldList = new List<Juicer>();
-        oldList = mixer;
         for (int i = 0; i < mixer.Count && i < SaveData.Instance.juice.Count; i++)
         {
-            oldList[i].Name = SaveData.Instance.juice[i].Name;
-            oldList[i].Coin_Price = SaveData.Instance.juice[i].Coin_Price;
-            oldList[i].Unlocked = SaveData.Instance.juice[i].Unlocked;
-            oldList[i].buyBtn = mixer[i].buyBtn;
-            oldList[i].JuicerImage = SaveData.Instance.juice[i].JuicerImage;
+            mixer[i].Name = SaveData.Instance.juice[i].Name;
+            mixer[i].Coin_Price = SaveData.Instance.juice[i].Coin_Price;
+            mixer[i].Unlocked = SaveData.Instance.juice[i].Unlocked;
+            mixer[i].JuicerImage = SaveData.Instance.juice[i].JuicerImage;
         }
         // Only entry 0 holds isJuicer, which controls the unlock-all button.
         for (int i = 0; i < 1; i++)
         {
             mixer[i].isJuicer = SaveData.Instance.juice[i].isJuicer;
         }
-        mixer = oldList;
 
     }
 

@@ -41,24 +41,19 @@ public class Plates_Manager : MonoBehaviour
     }
     public void LoadPlateData()
     {
-        List<Plates> Plates_Items = new List<Plates>();
-        // This is the same list object as _Plates, so the copy writes into the inspector entries.
         // Entries past the end of a shorter saved list keep their scene values.
-        Plates_Items = _Plates;
         for (int l = 0; l < _Plates.Count && l < SaveData.Instance.plates.Count; l++)
         {
-            Plates_Items[l].Name = SaveData.Instance.plates[l].Name;
-            Plates_Items[l].Coin_Price = SaveData.Instance.plates[l].Coin_Price;
-            Plates_Items[l].Unlocked = SaveData.Instance.plates[l].Unlocked;
-            Plates_Items[l].buyBtn = _Plates[l].buyBtn;
+            _Plates[l].Name = SaveData.Instance.plates[l].Name;
+            _Plates[l].Coin_Price = SaveData.Instance.plates[l].Coin_Price;
+            _Plates[l].Unlocked = SaveData.Instance.plates[l].Unlocked;
         }
         // isPlates is restored only for entry 0, since only that entry tracks the unlock-all
         // state.
         for (int l = 0; l < 1; l++)
         {
-            Plates_Items[l].isPlates = SaveData.Instance.plates[l].isPlates;
+            _Plates[l].isPlates = SaveData.Instance.plates[l].isPlates;
         }
-        _Plates = Plates_Items;
     }
     public void UpdateStore()
     {

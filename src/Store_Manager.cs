@@ -74,20 +74,17 @@ public class Store_Manager : MonoBehaviour
     /// </summary>
     public void LoadGrillData()
     {
-        List<GrillStove> temp = new List<GrillStove>();
-        temp = this.GrillStoves;
         for (int i = 0; i < GrillStoves.Count && i < SaveData.Instance.grillStoves.Count; i++)
         {
             for (int z = 0; z < GrillStoves[i].grillTypes.Length && z < SaveData.Instance.grillStoves[i].grillTypes.Length; z++)
             {
                 for (int x = 0; x < GrillStoves[i].grillTypes[z].grills.Length && x < SaveData.Instance.grillStoves[i].grillTypes[z].grills.Length; x++)
                 {
-                    temp[i].grillTypes[z].grills[x].Coin_Price = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Coin_Price;
-                    temp[i].grillTypes[z].grills[x].Name = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Name;
-                    temp[i].grillTypes[z].grills[x].Level_Index = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Level_Index;
-                    temp[i].grillTypes[z].grills[x].Cooking_Time = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Cooking_Time;
-                    temp[i].grillTypes[z].grills[x].Unlocked = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Unlocked;                    
-                    temp[i].grillTypes[z].grills[x].buyBtn = GrillStoves[i].grillTypes[z].grills[x].buyBtn;
+                    GrillStoves[i].grillTypes[z].grills[x].Coin_Price = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Coin_Price;
+                    GrillStoves[i].grillTypes[z].grills[x].Name = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Name;
+                    GrillStoves[i].grillTypes[z].grills[x].Level_Index = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Level_Index;
+                    GrillStoves[i].grillTypes[z].grills[x].Cooking_Time = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Cooking_Time;
+                    GrillStoves[i].grillTypes[z].grills[x].Unlocked = SaveData.Instance.grillStoves[i].grillTypes[z].grills[x].Unlocked;                    
                 }
             }
         }
@@ -95,9 +92,8 @@ public class Store_Manager : MonoBehaviour
         // class.
         for (int i = 0; i < GrillStoves.Count && i < SaveData.Instance.grillStoves.Count; i++)
         {
-            temp[i].isGrill = SaveData.Instance.grillStoves[i].isGrill;
+            GrillStoves[i].isGrill = SaveData.Instance.grillStoves[i].isGrill;
         }
-        GrillStoves = temp;
     }
 
     public void UpdateStore()

@@ -54,16 +54,12 @@ public class Upgrade : MonoBehaviour
     /// </summary>
     public void LoadGenericData()
     {
-        List<UpGrades> temp = new List<UpGrades>();
-        temp = this.Generic;
         for (int i = 0; i < Generic.Count && i < SaveData.Instance.Grade.Count; i++)
         {
-            temp[i].Name = SaveData.Instance.Grade[i].Name;
-            temp[i].Coin_Price = SaveData.Instance.Grade[i].Coin_Price;
-            temp[i].Unlocked = SaveData.Instance.Grade[i].Unlocked;
-            temp[i].buyBtn = Generic[i].buyBtn;
+            Generic[i].Name = SaveData.Instance.Grade[i].Name;
+            Generic[i].Coin_Price = SaveData.Instance.Grade[i].Coin_Price;
+            Generic[i].Unlocked = SaveData.Instance.Grade[i].Unlocked;
         }
-        Generic = temp;
     }
 
     public void ImageDataNew()
