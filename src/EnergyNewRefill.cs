@@ -88,26 +88,13 @@ public class EnergyNewRefill : MonoBehaviour
   float energyIncrementIntervalInMinutes
 )
     {
-        float TimerSpan = timerSpanInMinutes;
         // The saved start time must be a string DateTime.Parse accepts, or this call throws.
         System.DateTime CountDownStart = System.DateTime.Parse(startTime);
         System.TimeSpan elapsedTime = System.DateTime.Now.Subtract(CountDownStart);
-        System.TimeSpan tempTS;
-        // tempTS holds the time since the last whole interval; it is not read after this point.
-        if (elapsedTime.TotalSeconds <= energyIncrementIntervalInMinutes * 60)
-        {
-            tempTS = elapsedTime;
-        }
-        else
-        {
-            // Remainder of elapsed time after whole intervals. For example, 12 minutes with a
-            // 5-minute interval gives 2 minutes.
-            tempTS = new System.TimeSpan((long)(((elapsedTime).TotalSeconds % (energyIncrementIntervalInMinutes * 60) * System.TimeSpan.TicksPerSecond)));
-        }
-        System.TimeSpan oneSec = new System.TimeSpan(((long)(1) * System.TimeSpan.TicksPerSecond));
+        System.TimeSpan oneSec = new System.TimeSpan(System.TimeSpan.TicksPerSecond);
         // Time left in the whole span. It is negative when more than the span has passed, and then
         // the loop below does not run.
-        System.TimeSpan remainingTime = new System.TimeSpan((long)(TimerSpan * 60 * System.TimeSpan.TicksPerSecond)) - elapsedTime;
+        System.TimeSpan remainingTime = new System.TimeSpan((long)(timerSpanInMinutes * 60 * System.TimeSpan.TicksPerSecond)) - elapsedTime;
 
         // Counts whole intervals missed while away. With 12 minutes and a 5-minute interval, 2
         // energy points are added.
@@ -135,7 +122,7 @@ public class EnergyNewRefill : MonoBehaviour
 
             // Seconds left until the next interval boundary. For example, 610 seconds left with a
             // 300-second interval shows 10 seconds.
-            displayingTimerSeconds = (remainingTime).TotalSeconds % (energyIncrementIntervalInMinutes * 60);
+            displayingTimerSeconds = remainingTime.TotalSeconds % (energyIncrementIntervalInMinutes * 60);
             System.TimeSpan displayingTimer = new System.TimeSpan((long)(displayingTimerSeconds * System.TimeSpan.TicksPerSecond));
 
             if (timerText)
