@@ -7,7 +7,7 @@ using UnityEngine;
 [System.Serializable]
 public class SaveData
 {
-    #region CommonTonAllScenes
+    #region CommonToAllScenes
     /// <summary>
     /// Static, so it is never written into the serialized save data.
     /// </summary>
@@ -91,7 +91,7 @@ public class SaveData
     /// </summary>
     public SaveData(bool ads, int levels, int _coffe, int _pizz, int _fish, int coins, int gems, int _key, int _kitchen, string _TwentyFour,
         bool _fullday, int _timeelapsedACG, int _energy, string _dateTime, List<GrillStove> _grillStoves,
-        List<Plates> _plates, List<Juicer> _juice,List<Stove> Stoveded, List<UpGrades> _upGrade, List<Ingredients> pizza, List<Pizza_Stove> Pizza_stove_data ,
+        List<Plates> _plates, List<Juicer> _juice,List<Stove> _stoved, List<UpGrades> _upGrade, List<Ingredients> pizza, List<Pizza_Stove> Pizza_stove_data ,
         List<DonutPlates> _Dplates, List<DonutFryer> _Dfryer,List<CoffeeMachine> _Cmachine, List<ShakeTray> _Stray, List<CakeTray> _Ctray, List<UpGradeCoffeeShop> _upgrade
         )
     {
@@ -115,7 +115,7 @@ public class SaveData
         grillStoves = _grillStoves;
         plates = _plates;
         juice = _juice;
-        Stoved = Stoveded;
+        Stoved = _stoved;
         this.Grade = _upGrade;
 
 

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's core, which can't be had here: Object, GameObject, Component,
 // Behaviour, MonoBehaviour and its coroutines. Only what the game's scripts call, each doing what
-// the engine does with it; EngineHost (Host.cs) runs the frames.
+// the engine does with it; EngineHost (EngineHost.cs) runs the frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
